@@ -1,4 +1,4 @@
-using BridgeManagement.API;
+using API;
 using System;
 
 namespace BridgeManagement.DAL
@@ -16,6 +16,7 @@ namespace BridgeManagement.DAL
         //Update BSRN calculation
         public static String CalculateCauseFromLocation(SymptomToCauseResult sToCResult, CauseMatrix cm, BSRN bsrn)
         {
+            errorMessage = "";
             var F = (decimal)12.5 / 100;
             var F2 = sToCResult.BridgeAge > (int)30 ? (decimal)F : (decimal).1;
             var F3 = (decimal)7.5 / 100;

@@ -1,4 +1,4 @@
-using BridgeManagement.API;
+using API;
 using BridgeManagement.Core;
 using BridgeManagement.DAL.Extensions;
 using BridgeManagement.Setttings;

@@ -358,7 +358,7 @@ namespace BridgeManagement
                         logoCell.BorderWidth = 0f;
                         headerTable.AddCell(logoCell);
                         headerTable.AddCell(iTextSharpPdf.getCell("GLOBAL ANALYTICS FOR BRIDGE MANAGEMENT TOOL", Element.ALIGN_CENTER));
-                        headerTable.AddCell(iTextSharpPdf.getCell(UBMSConfig.LoggedInUser, Element.ALIGN_RIGHT));
+                        headerTable.AddCell(iTextSharpPdf.getCell(LANNEZOConfig.LoggedInUser, Element.ALIGN_RIGHT));
                         doc.Add(headerTable);
 
                         Paragraph heading = new Paragraph($"{_bridgeOutput.BridgeName}-{_inspection.InspectionDate.ToString("dd-MM-yyyy")}" + System.Environment.NewLine);

@@ -1,5 +1,4 @@
 using API;
-using API.Models.Common;
 using BridgeManagement.Core;
 using BridgeManagement.Logger;
 using iTextSharp.text;
@@ -563,7 +562,7 @@ namespace BridgeManagement
                         cell.BorderWidth = 0;
                         t.AddCell(cell);
                         t.AddCell(getCell("GLOBAL ANALYTICS FOR BRIDGE MANAGEMENT TOOL", PdfPCell.ALIGN_CENTER));
-                        t.AddCell(getCell(UBMSConfig.LoggedInUser, PdfPCell.ALIGN_RIGHT));
+                        t.AddCell(getCell(LANNEZOConfig.LoggedInUser, PdfPCell.ALIGN_RIGHT));
                         document.Add(t);
 
                         var p = new Paragraph(bridgeData.BridgeName + Environment.NewLine);

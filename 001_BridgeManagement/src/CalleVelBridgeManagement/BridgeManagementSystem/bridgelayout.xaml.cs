@@ -2,6 +2,7 @@ using System.Windows;
 using BridgeManagement.Factory;
 using BridgeManagement.Logger;
 using BridgeManagement.DAL;
+using BridgeManagement.General;
 using System;
 
 namespace BridgeManagement
@@ -23,7 +24,8 @@ namespace BridgeManagement
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             base.OnClosing(e);
-            Application.Current.Shutdown();
+            if (Application.Current.MainWindow == this)
+                Application.Current.Shutdown();
         }
 
         private void Bridges_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -84,7 +86,9 @@ namespace BridgeManagement
             MessageBoxResult messageBoxResult = Core.Messages.ConfirmYN("Are you sure to log-out? Click 'Yes' to log out, 'No' to cancel");
             if (messageBoxResult == MessageBoxResult.Yes)
             {
-                Application.Current.Shutdown();
+                Application.Current.MainWindow = Factory<FrmLogin>.Create();
+                Application.Current.MainWindow.Show();
+                this.Close();
             }
         }
 

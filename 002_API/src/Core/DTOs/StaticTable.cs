@@ -43,10 +43,10 @@ namespace API
 
     public enum Process
     {
-        MECHANICAL,
-        PHYSICAL,
-        CHEMICAL,
-        NONE
+        Mechanical,
+        Physical,
+        Chemical,
+        None
     }
 
 }

@@ -97,6 +97,12 @@ namespace BridgeManagement.Setttings
             return data;
         }
 
+        public static bool IsValidUser(string mobileNumber, string password)
+        {
+            string[] details = Encryption.Decrypt(GetUserDetails()).Split(new[] { Encryption.separatorKey }, StringSplitOptions.None);
+            return details.Length == 2 && details[0] == mobileNumber && details[1] == password;
+        }
+
         public static bool IsPasswordFileExist()
         {
             return File.Exists(passwordFilePath);

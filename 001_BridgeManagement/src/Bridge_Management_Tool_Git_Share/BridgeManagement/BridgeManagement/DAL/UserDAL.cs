@@ -28,13 +28,7 @@ namespace BridgeManagement.DAL
         #region Usercloud validation
         public string getConnectionString()
         {
-            MySqlConnectionStringBuilder conn = new MySqlConnectionStringBuilder();
-            conn.Server = "203.0.113.34";
-            conn.Port = 3306;
-            conn.Database = "gallanix_master";
-            conn.UserID = "gallanix_master";
-            conn.Password = "<db-password>";
-            return Convert.ToString(conn);
+            return Settings.AppSettings.connectionString;
 
         }
 
@@ -227,7 +221,7 @@ namespace BridgeManagement.DAL
                                    "<br/> </p>";
                     message.IsBodyHtml = true;
 
-                    using (var smtp = new SmtpClient("smtp.gmail.com", 587))
+                    using (var smtp = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587))
                     {
                         smtp.EnableSsl = true;
                         smtp.UseDefaultCredentials = false;
