@@ -50,6 +50,7 @@ namespace BridgeManagement.DAL
         public int Sulphates { get; set; }
         public int Carbonation { get; set; }
         public int AlkaliAggregate { get; set; }        
+        public bool IncludeSHM { get; set; }
         public int SHMChageRating { get; set; }
         public decimal EstimateForRehabilitation { get; set; }
         public decimal ConstructionCost { get; set; }
@@ -175,6 +176,7 @@ namespace BridgeManagement.DAL
                         }
                         BridgeInspection BInsp = new BridgeInspection();
                         BInsp.BridgeId = b.BridgeId;
+                        BInsp.ID = brCounter + 1;
                         if (!Double.IsNaN(Convert.ToDouble(row["InspectionDate"])))
                         {
                             BInsp.InspectionDate = DateTime.FromOADate(Convert.ToDouble(row["InspectionDate"]));
@@ -245,14 +247,28 @@ namespace BridgeManagement.DAL
         public static bool ExportBridges()
         {
             List<Bridge> lstBridges = BridgeManagement.Setttings.CommonClass.GetBridges();
-            List<ExportBridgeData> lstBr = new List<ExportBridgeData>();
             if (lstBridges != null)
             {
                 Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
                 dlg.FileName = string.Format("Zenteto_BridgeData_{0}.xlsx", DateTime.Now.ToString("ddMMyyyy_hhmmssss"));
                 if (dlg.ShowDialog() == true)
                 {
-                
+                    GenerateExcel(ConvertToDataTable<ExportBridgeData>(GetExportData(lstBridges)), dlg.FileName);
+                }
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// One row for each inspection of each bridge
+        /// </summary>
+        public static List<ExportBridgeData> GetExportData(List<Bridge> lstBridges)
+        {
+            List<ExportBridgeData> lstBr = new List<ExportBridgeData>();
                 int cCounter = 1;
                     foreach (Bridge bridge in lstBridges)
                     {
@@ -295,6 +311,7 @@ namespace BridgeManagement.DAL
                             EBD.Sulphates = bridgeInspection.Sulphates;
                             EBD.Carbonation = bridgeInspection.Carbonation;
                             EBD.AlkaliAggregate = bridgeInspection.AlkaliAggregate;
+                            EBD.IncludeSHM = bridgeInspection.IncludeSHM;
                             EBD.SHMChageRating = bridgeInspection.SHMChageRating;
                             EBD.EstimateForRehabilitation = bridgeInspection.EstimateForRehabilitation;
                             EBD.ConstructionCost = bridgeInspection.ConstructionCost;
@@ -332,19 +349,10 @@ namespace BridgeManagement.DAL
                             EBD.CautionMessage = output.CautionMessage;
                             EBD.Alert = output.Alert;
                             lstBr.Add(EBD);
-                            cCounter++;
                         }
-
+                        cCounter++;
                     }
-                    
-                    GenerateExcel(ConvertToDataTable<ExportBridgeData>(lstBr), dlg.FileName);
-                }
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return lstBr;
         }
         public static DataTable ConvertToDataTable<T>(List<T> models)
         {

@@ -128,7 +128,7 @@ namespace BridgeManagement.Setttings
                         var jsonBridge = bridges.FirstOrDefault(x => x.BridgeId == bridge.BridgeId);
                         if (jsonBridge != null)
                         {
-                            jsonBridge.BridgeInspection.Add(bridge.BridgeInspection[0]);
+                            jsonBridge.BridgeInspection.Add(bridge.BridgeInspection.Last());
                         }
                     }
                     else
