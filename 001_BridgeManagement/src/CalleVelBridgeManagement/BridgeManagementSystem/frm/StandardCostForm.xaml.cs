@@ -4,6 +4,7 @@ using BridgeManagement.Setttings;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -36,7 +37,7 @@ namespace BridgeManagement
                     if (results == null)
                         standardCost.Id = 1;
                     else
-                        standardCost.Id = results.Count + 1;
+                        standardCost.Id = results.Count == 0 ? 1 : results.Max(x => x.Id) + 1;
                     standardCost.Year = Convert.ToInt32(Year.Text);
                     standardCost.DepartmentalCost = Convert.ToInt32(DepartmentalCost.Text);
                     standardCost.AvgSalary = Convert.ToDecimal(AvgSalary.Text);
