@@ -1,6 +1,6 @@
 using log4net;
 using log4net.Config;
-using System;
+using System.Configuration;
 
 namespace BridgeManagement.Logger
 {
@@ -14,7 +14,7 @@ namespace BridgeManagement.Logger
         static Logger()
         {
             var repository = LogManager.GetRepository(typeof(T).Assembly);
-            if (!repository.Configured)
+            if (!repository.Configured && ConfigurationManager.GetSection("log4net") != null)
                 XmlConfigurator.Configure(repository);
         }
 
