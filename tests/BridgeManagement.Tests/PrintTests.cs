@@ -3,7 +3,6 @@ using iTextSharp.text.pdf;
 using System;
 using System.IO;
 using System.Linq;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace BridgeManagement.Tests
@@ -36,14 +35,14 @@ namespace BridgeManagement.Tests
 
             var ranking = new PdfPTable(3) { HeaderRows = 1 };
             foreach (string column in new[] { "RANK", "BRIDGENAME", "WSUM" })
-                ranking.AddCell(new Phrase(column, new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD)));
+                ranking.AddCell(new Phrase(column, new Font(Font.HELVETICA, 8, Font.BOLD)));
             for (int rank = 1; rank <= 120; rank++)
                 foreach (string value in new[] { rank.ToString(), "Bridge " + rank, (200 - rank).ToString() })
-                    ranking.AddCell(new PdfPCell(new Phrase(new Chunk(value, new Font(Font.FontFamily.HELVETICA, 8, Font.NORMAL)))));
+                    ranking.AddCell(new PdfPCell(new Phrase(new Chunk(value, new Font(Font.HELVETICA, 8, Font.NORMAL)))));
             doc.Add(ranking);
             doc.Close();
 
-            using (PdfDocument pdf = PdfDocument.Open(stream.ToArray()))
+            using (UglyToad.PdfPig.PdfDocument pdf = UglyToad.PdfPig.PdfDocument.Open(stream.ToArray()))
             {
                 Assert.Equal(2, pdf.NumberOfPages);
                 string first = string.Join(" ", pdf.GetPage(1).GetWords().Select(w => w.Text));

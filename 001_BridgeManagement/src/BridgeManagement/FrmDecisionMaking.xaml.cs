@@ -431,8 +431,8 @@ namespace BridgeManagement
                         cell3.HorizontalAlignment = Element.ALIGN_LEFT;
                         cell3.Border = 0;
 
-                        Font fontHeader = new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD);
-                        Font fontData = new Font(Font.FontFamily.HELVETICA, 8, Font.NORMAL);
+                        Font fontHeader = new Font(Font.HELVETICA, 8, Font.BOLD);
+                        Font fontData = new Font(Font.HELVETICA, 8, Font.NORMAL);
 
                         for (int j = 0; j < dt.Columns.Count; j++)
                         {

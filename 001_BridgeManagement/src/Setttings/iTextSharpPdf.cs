@@ -62,8 +62,8 @@ namespace BridgeManagement
 
         public static PdfPTable GetTableData(DataGrid dataGrid)
         {
-            iTextSharp.text.Font font8Bold = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.BOLD);
-            iTextSharp.text.Font font8r = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 8, iTextSharp.text.Font.NORMAL);
+            iTextSharp.text.Font font8Bold = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, iTextSharp.text.Font.BOLD);
+            iTextSharp.text.Font font8r = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, iTextSharp.text.Font.NORMAL);
 
             System.Data.DataTable tbl;
             tbl = DataGridtoDataTable(dataGrid);

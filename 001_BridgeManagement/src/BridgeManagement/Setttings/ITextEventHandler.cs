@@ -35,8 +35,8 @@ namespace BridgeManagement
             base.OnEndPage(writer, document);
 
             //Footer
-            Font FontColour = new Font(Font.FontFamily.HELVETICA, 10, Font.NORMAL, BaseColor.BLACK);
-            Font FontColour1 = new Font(Font.FontFamily.HELVETICA, 10, Font.NORMAL, BaseColor.BLACK);
+            Font FontColour = new Font(Font.HELVETICA, 10, Font.NORMAL, BaseColor.Black);
+            Font FontColour1 = new Font(Font.HELVETICA, 10, Font.NORMAL, BaseColor.Black);
             Phrase PhFooter = new Phrase("Print Bridge History | LANNEZO Research Group - Admin", FontColour);
             Phrase PhFooter1 = new Phrase(DateTime.Now.ToString("dd/MM/yyyy"), FontColour);
 
