@@ -205,7 +205,7 @@ namespace BridgeManagement
                 {
                     errorMessage += "Please select Principle of Remedical Intervention for cause 1";
                 }
-                if ((int)cbRehabMethod1.SelectedValue == 0)
+                if (Convert.ToInt32(cbRehabMethod1.SelectedValue) == 0)
                 {
                     errorMessage += "Please select Method of Rehabilitation/Repair for cause 1";
                 }
@@ -217,7 +217,7 @@ namespace BridgeManagement
                 {
                     errorMessage += "Please select Principle of Remedical Intervention for cause 2";
                 }
-                if ((int)cbRehabMethod2.SelectedValue == 0)
+                if (Convert.ToInt32(cbRehabMethod2.SelectedValue) == 0)
                 {
                     errorMessage += "Please select Method of Rehabilitation/Repair for cause 2";
                 }
@@ -229,7 +229,7 @@ namespace BridgeManagement
                 {
                     errorMessage += "Please select Principle of Remedical Intervention for cause 3";
                 }
-                if ((int)cbRehabMethod3.SelectedValue == 0)
+                if (Convert.ToInt32(cbRehabMethod3.SelectedValue) == 0)
                 {
                     errorMessage += "Please select Method of Rehabilitation/Repair for cause 3";
                 }

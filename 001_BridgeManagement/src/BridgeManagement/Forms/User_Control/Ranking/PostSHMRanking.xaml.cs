@@ -63,7 +63,7 @@ namespace BridgeManagement
                         BSL50YRS = output.DeteriorationTime50Years,
                         BSL100YRS = output.DeteriorationTime100Years,
                         ABSL50YRS = output.AbsoluteBalanceServiceLife50years,
-                        ABSL100YRS = output.AbsoluteBalanceServiceLife50years,
+                        ABSL100YRS = output.AbsoluteBalanceServiceLife100years,
                         MSL50YRS = output.MedianServiceLife50Years,
                         MSL100YRS = output.MedianServiceLife100Years,
                         EngineeringImpactIndex = output.EngineeringImpactIndex * output.EngineeringImpactIndexMultiplier,
