@@ -20,7 +20,7 @@ namespace Excel.FinancialFunctions
             for (int i = 0; i < 100; i++)
             {
                 double slope = NpvSlope(flows, rate);
-                if (slope == 0 || double.IsNaN(slope) || double.IsInfinity(slope))
+                if (slope == 0 || !double.IsFinite(slope))
                     break;
                 double next = rate - Npv(flows, rate) / slope;
                 if (double.IsNaN(next) || next <= -1)
@@ -39,7 +39,7 @@ namespace Excel.FinancialFunctions
             for (double rate = -0.98; rate <= 1e4; rate = rate < 1 ? rate + 0.01 : rate * 1.1)
             {
                 double low = Npv(flows, previous), high = Npv(flows, rate);
-                if (IsFinite(low) && IsFinite(high) && Math.Sign(low) != Math.Sign(high))
+                if (double.IsFinite(low) && double.IsFinite(high) && Math.Sign(low) != Math.Sign(high))
                     return Halve(flows, previous, rate);
                 previous = rate;
             }
@@ -57,11 +57,6 @@ namespace Excel.FinancialFunctions
                     high = mid;
             }
             return (low + high) / 2;
-        }
-
-        private static bool IsFinite(double value)
-        {
-            return !double.IsNaN(value) && !double.IsInfinity(value);
         }
 
         private static double Npv(double[] flows, double rate)

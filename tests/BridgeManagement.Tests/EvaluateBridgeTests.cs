@@ -34,7 +34,6 @@ namespace BridgeManagement.Tests
             Assert.Equal(2, output.serviceLives.Count);
             Assert.NotEqual(0, output.StandardIRR);
             Assert.NotEqual(0, output.EnhancedIRR);
-            Console.WriteLine($"IRR {output.StandardIRR} {output.EnhancedIRR} E {output.EngineeringImpactIndex} F {output.FinnacialImpactIndex} S {output.SustainabilityIndex}");
 
             BridgeDecision decision = output.BridgeDecision;
             Assert.Equal(new[] { 4, 5, 9 }, new[] { decision.MainDetorCause1, decision.MainDetorCause2, decision.MainDetorCause3 });
