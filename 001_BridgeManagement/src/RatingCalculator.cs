@@ -35,7 +35,7 @@ namespace BridgeManagement.DAL
             cm.CHEM_C3 = 1 + F2;
             cm.CHEM_C4 = 1 + F2;
             decimal BridgeAgeWeightage = 0.1M;
-            if (sToCResult.BridgeAge < 30)
+            if (sToCResult.BridgeAge <= 30)
                 BridgeAgeWeightage = 0.1M;
             else if (sToCResult.BridgeAge > 30 && sToCResult.BridgeAge < 50)
                 BridgeAgeWeightage = 0.125M;
@@ -223,7 +223,8 @@ namespace BridgeManagement.DAL
 
             var crackInputs = input.CrackInputs;
 
-            var CalculatedBSRNForDeckSuper = false;
+            // A vertical crack gives the deck and superstructure ratings, a horizontal one only where there is none
+            var CalculatedBSRNForDeckSuper = crackInputs.Exists(c => c.SymptomDetail == 1 && c.SymptomSeverity != -1);
             foreach (var crackInput in crackInputs)
             {
                 if (crackInput.SymptomSeverity == -1)

@@ -84,13 +84,13 @@ namespace BridgeManagement.DAL
                 w.Environment = Math.Abs((decimal)(Safetywt * detourLength));
 
                 riskAnalysis.FloddingHS1.Add(Flooding.RCbhc / w.Cost); riskAnalysis.FloddingHS1.Add(Flooding.RCbhc / w.Safety);
-                riskAnalysis.FloddingHS1.Add(Flooding.RCbhc / w.Mobility); riskAnalysis.FloddingHS1.Add(Flooding.RCbhc / w.Environment);
+                riskAnalysis.FloddingHS1.Add(w.Mobility == 0 ? 0 : Flooding.RCbhc / w.Mobility); riskAnalysis.FloddingHS1.Add(w.Environment == 0 ? 0 : Flooding.RCbhc / w.Environment);
                 riskAnalysis.CyclonesHS2.Add(Cyclone.RCbhc / w.Cost); riskAnalysis.CyclonesHS2.Add(Cyclone.RCbhc / w.Safety);
-                riskAnalysis.CyclonesHS2.Add(Cyclone.RCbhc / w.Mobility); riskAnalysis.CyclonesHS2.Add(Cyclone.RCbhc / w.Environment);
+                riskAnalysis.CyclonesHS2.Add(w.Mobility == 0 ? 0 : Cyclone.RCbhc / w.Mobility); riskAnalysis.CyclonesHS2.Add(w.Environment == 0 ? 0 : Cyclone.RCbhc / w.Environment);
                 riskAnalysis.LandSlideHS3.Add(Landslide.RCbhc / w.Cost); riskAnalysis.LandSlideHS3.Add(Landslide.RCbhc / w.Safety);
-                riskAnalysis.LandSlideHS3.Add(Landslide.RCbhc / w.Mobility); riskAnalysis.LandSlideHS3.Add(Landslide.RCbhc / w.Environment);
+                riskAnalysis.LandSlideHS3.Add(w.Mobility == 0 ? 0 : Landslide.RCbhc / w.Mobility); riskAnalysis.LandSlideHS3.Add(w.Environment == 0 ? 0 : Landslide.RCbhc / w.Environment);
                 riskAnalysis.EarthquakeHS4.Add(Earthquake.RCbhc / w.Cost); riskAnalysis.EarthquakeHS4.Add(Earthquake.RCbhc / w.Safety);
-                riskAnalysis.EarthquakeHS4.Add(Earthquake.RCbhc / w.Mobility); riskAnalysis.EarthquakeHS4.Add(Earthquake.RCbhc / w.Environment);
+                riskAnalysis.EarthquakeHS4.Add(w.Mobility == 0 ? 0 : Earthquake.RCbhc / w.Mobility); riskAnalysis.EarthquakeHS4.Add(w.Environment == 0 ? 0 : Earthquake.RCbhc / w.Environment);
                 riskAnalysis.URCbSummation.Add(riskAnalysis.FloddingHS1[0] + riskAnalysis.FloddingHS1[1] + riskAnalysis.FloddingHS1[2] + riskAnalysis.FloddingHS1[3]);
                 riskAnalysis.URCbSummation.Add(riskAnalysis.CyclonesHS2[0] + riskAnalysis.CyclonesHS2[1] + riskAnalysis.CyclonesHS2[2] + riskAnalysis.CyclonesHS2[3]);
                 riskAnalysis.URCbSummation.Add(riskAnalysis.LandSlideHS3[0] + riskAnalysis.LandSlideHS3[1] + riskAnalysis.LandSlideHS3[2] + riskAnalysis.LandSlideHS3[3]);
@@ -123,6 +123,8 @@ namespace BridgeManagement.DAL
 
 
                 var TotalRcbhs = riskAnalysis.MaxRC - riskAnalysis.MinRC;
+                if (TotalRcbhs == 0) // every hazard costs the least: none counts
+                    TotalRcbhs = 1;
                 var a1 = (Flooding.RCbhc - riskAnalysis.MinRC) / TotalRcbhs;
                 var a2 = (Cyclone.RCbhc - riskAnalysis.MinRC) / TotalRcbhs;
                 var a3 = (Landslide.RCbhc - riskAnalysis.MinRC) / TotalRcbhs;
@@ -219,7 +221,7 @@ namespace BridgeManagement.DAL
                 LdbhValue = 25;
             else if (Ldbh < 65)
                 LdbhValue = 50;
-            else if (Ldbh < 95)
+            else if (Ldbh <= 95)
                 LdbhValue = 75;
             else if (Ldbh > 95)
                 LdbhValue = 100;

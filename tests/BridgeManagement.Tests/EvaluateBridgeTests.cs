@@ -28,6 +28,7 @@ namespace BridgeManagement.Tests
             BridgeInspection latest = CommonClass.GetLatestInspection(stored);
             Output output = latest.Output;
             Assert.Equal("River Bridge", output.BridgeName);
+            Assert.Equal(23, latest.TotalOfCauseRating);
             Assert.Equal("MECHANICAL", output.CauseOfDistress);
             Assert.Equal("-Bridge is in severe distress", output.CautionMessage);
             Assert.Equal(5000000, output.DepartmentalBudget);
@@ -39,6 +40,18 @@ namespace BridgeManagement.Tests
             Assert.Equal(new[] { 4, 5, 9 }, new[] { decision.MainDetorCause1, decision.MainDetorCause2, decision.MainDetorCause3 });
             Assert.NotEmpty(decision.AdequacyParam);
             Assert.False(string.IsNullOrEmpty(decision.ProtocolDecision.RICostComparedToBudget));
+        }
+
+        [Fact]
+        public void NewAndCenturyOldBridgesAreEvaluatedIntoTheEmptyBridgeFile()
+        {
+            TestData.SaveStandardCost(2024);
+            new CommonClass();
+
+            foreach (int age in new[] { 0, 120 })
+                Assert.True(CalculateOutput.CreateBridgeWithOutput(TestData.NewBridge("Bridge " + age), TestData.NewInspection(1, new DateTime(2024, 6, 10), age)));
+
+            Assert.Equal(new[] { "Bridge 0", "Bridge 120" }, CommonClass.GetBridges().Select(b => b.BridgeName));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using API;
 using BridgeManagement.DAL;
 using BridgeManagement.Setttings;
+using ClosedXML.Excel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -72,6 +73,26 @@ namespace BridgeManagement.Tests
             Assert.Equal(new[] { false, false }, bridges[0].BridgeInspection.Select(i => i.IncludeSHM));
             Assert.Equal(new[] { false, true }, bridges[1].BridgeInspection.Select(i => i.IncludeSHM));
             Assert.Equal(2, CommonClass.GetLatestInspection(bridges[1]).SHMChageRating);
+        }
+
+        [Fact]
+        public void DatesKeptAsTextAreImported()
+        {
+            AddBridge("North Bridge", false);
+            Export(CommonClass.GetBridges());
+            using (var book = new XLWorkbook(file))
+            {
+                foreach (IXLCell cell in book.Worksheet(1).CellsUsed(c => c.DataType == XLDataType.DateTime))
+                    cell.Value = cell.GetDateTime().ToString("dd-MM-yyyy");
+                book.Save();
+            }
+            CommonClass.ClearBridgeData();
+
+            Assert.Equal("Success", ExportImportDatabase.ImportFileData(file));
+
+            Bridge bridge = Assert.Single(CommonClass.GetBridges());
+            Assert.Equal(new DateTime(2020, 3, 15), bridge.CreatedDate);
+            Assert.Equal(new[] { new DateTime(2023, 4, 20), new DateTime(2024, 11, 5) }, bridge.BridgeInspection.Select(i => i.InspectionDate));
         }
 
         [Fact]

@@ -13,6 +13,12 @@ namespace BridgeManagement.Tests
     /// </summary>
     public class PrintTests
     {
+        private static string Footer(UglyToad.PdfPig.Content.Page page)
+        {
+            return string.Concat(page.Letters.Where(l => l.GlyphRectangle.Bottom < 33 && l.GlyphRectangle.Left < page.Width)
+                                             .OrderBy(l => l.GlyphRectangle.Left).Select(l => l.Value));
+        }
+
         [Fact]
         public void ReportHasHeaderTablesAndNumberedPages()
         {
@@ -53,8 +59,9 @@ namespace BridgeManagement.Tests
                 Assert.Contains("Print Bridge History | LANNEZO Research Group - Admin", first);
                 Assert.Contains("Bridge 120", second);
                 Assert.StartsWith("RANK BRIDGENAME WSUM", second.Substring(second.IndexOf("RANK")));
-                Assert.Contains("1", pdf.GetPage(1).GetWords().Select(w => w.Text));
-                Assert.Contains("2", pdf.GetPage(2).GetWords().Select(w => w.Text));
+                // At the foot of each page its number, then the count of pages.
+                Assert.Equal("12", Footer(pdf.GetPage(1)));
+                Assert.Equal("22", Footer(pdf.GetPage(2)));
                 Assert.Single(pdf.GetPage(1).GetImages());
             }
         }

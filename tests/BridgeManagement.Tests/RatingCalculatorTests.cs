@@ -61,6 +61,34 @@ namespace BridgeManagement.Tests
         }
 
         [Fact]
+        public void BridgeOfThirtyYearsTakesTheYoungAgeWeight()
+        {
+            var bsrn = new BSRN();
+
+            Assert.Equal("", Calculate(NoSymptoms(30), new CauseMatrix(), bsrn));
+
+            Assert.Equal(1.2M, bsrn.Deck);
+        }
+
+        [Fact]
+        public void CrackRatingsDoNotDependOnTheOrderOfTheCracks()
+        {
+            var vertical = new SymptomToCauseInput { SymptomDetail = 1, SymptomLocation = 1, SymptomSeverity = 2 };
+            var horizontal = new SymptomToCauseInput { SymptomDetail = 2, Component = 1, SymptomSeverity = 3 };
+            var verticalFirst = NoSymptoms(40);
+            verticalFirst.CrackInputs = new List<SymptomToCauseInput> { vertical, horizontal };
+            var horizontalFirst = NoSymptoms(40);
+            horizontalFirst.CrackInputs = new List<SymptomToCauseInput> { horizontal, vertical };
+            BSRN first = new BSRN(), second = new BSRN();
+
+            Assert.Equal("", Calculate(verticalFirst, new CauseMatrix(), first));
+            Assert.Equal("", Calculate(horizontalFirst, new CauseMatrix(), second));
+
+            Assert.Equal(new[] { first.Deck, first.Superstructure, first.Substructure, first.Foundation },
+                         new[] { second.Deck, second.Superstructure, second.Substructure, second.Foundation });
+        }
+
+        [Fact]
         public void WrongCombinationIsReportedOnlyUntilTheInputsAreCorrected()
         {
             var symptoms = NoSymptoms(20);

@@ -97,6 +97,8 @@ namespace BridgeManagement.Tests
             CommonClass.SaveUserDetails("0400111222", "bridge#1");
 
             Assert.True(CommonClass.IsValidUser("0400111222", "bridge#1"));
+            Assert.True(CommonClass.IsMobileNumberExist("0400111222"));
+            Assert.False(CommonClass.IsMobileNumberExist("0400999999"));
             Assert.False(CommonClass.IsValidUser("0400111222", "bridge#2"));
             Assert.False(CommonClass.IsValidUser("0400999999", "bridge#1"));
             Assert.DoesNotContain("bridge#1", File.ReadAllText(Path.Combine(CommonClass.basePath, "h7oE7GialMzJpcT8HEtcyg==.txt")));

@@ -22,15 +22,19 @@ namespace BridgeManagement.Tests
             };
         }
 
-        private static decimal RiskIndex(int structuralRating)
+        private static InputFields Input(int structuralRating, int adt = 3)
         {
-            var input = new InputFields
+            return new InputFields
             {
-                InspectionDate = new DateTime(2024, 6, 10), TrafficLane = 2, LengthInMtr = 120, ADT = 3,
+                InspectionDate = new DateTime(2024, 6, 10), TrafficLane = 2, LengthInMtr = 120, ADT = adt,
                 DeckRating = structuralRating, SuperStructure = structuralRating, SubStructure = structuralRating, Scour = structuralRating
             };
+        }
+
+        private static decimal RiskIndex(int structuralRating)
+        {
             var risk = new RiskAnalysis { FloodingChecked = true, EarthquakeChecked = true, Flooding = Hazard(2), Earthquake = Hazard(2) };
-            return RiskIndexCalculator.GetRiskIndex(input, risk);
+            return RiskIndexCalculator.GetRiskIndex(Input(structuralRating), risk);
         }
 
         [Fact]
@@ -39,6 +43,15 @@ namespace BridgeManagement.Tests
             // Flooding costs 0.5 x 0.5 x 216 and earthquake 0.5 x 1.05 x 216: (1 + 54 / 113.4) / 2 = 0.738 times the BSRN multiplier.
             Assert.Equal(0.78M, RiskIndex(1));
             Assert.Equal(1.34M, RiskIndex(4));
+        }
+
+        [Fact]
+        public void RiskIndexWithoutHazardOrDetourIsCalculated()
+        {
+            // No hazard ticked: every hazard cost is the same, nought.
+            Assert.Equal(0, RiskIndexCalculator.GetRiskIndex(Input(1), new RiskAnalysis()));
+            // ADT rating 5 has no detour length: flooding alone gives 1 x 1.0526.
+            Assert.Equal(1.05M, RiskIndexCalculator.GetRiskIndex(Input(1, 5), new RiskAnalysis { FloodingChecked = true, Flooding = Hazard(2) }));
         }
     }
 }

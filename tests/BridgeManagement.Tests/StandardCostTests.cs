@@ -15,6 +15,7 @@ namespace BridgeManagement.Tests
         [Fact]
         public void CostsAreAddedUpdatedAndDeletedByYear()
         {
+            new CommonClass();
             Assert.Null(CommonClass.GetStandardCost(2024));
             CommonClass.AddStandardCostJson(TestData.StandardCost(1, 2023));
             CommonClass.AddStandardCostJson(TestData.StandardCost(2, 2024));

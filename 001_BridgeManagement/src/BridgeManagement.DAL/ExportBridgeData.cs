@@ -96,149 +96,157 @@ namespace BridgeManagement.DAL
             Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
             Workbook excelWorkBook = excelApp.Workbooks.Open(Filename: fileName, IgnoreReadOnlyRecommended: true, Editable :true );
             Microsoft.Office.Interop.Excel.Worksheet excelWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)excelWorkBook.Worksheets[1];
+            try
+            {
 
-            Range range = excelWorkSheet.UsedRange;
-            string value = "";
+                Range range = excelWorkSheet.UsedRange;
+                string value = "";
 
-            int r = 0;            
-            DataTable st = new DataTable();
+                int r = 0;            
+                DataTable st = new DataTable();
             
-            for (r = 1; r <= range.Columns.Count; r++)
-            {
-                string colname = (excelWorkSheet.Cells[1, r] as Microsoft.Office.Interop.Excel.Range).Value2;
-                st.Columns.Add(colname, typeof(string));
-            }
-            for (int count = 2; count <= range.Rows.Count; count++)
-            {
-                string row1 = ""; 
                 for (r = 1; r <= range.Columns.Count; r++)
                 {
-                    try
-                    {
-                        value = Convert.ToString((excelWorkSheet.Cells[count, r] as Microsoft.Office.Interop.Excel.Range).Value2);
-                        row1 += value + "|";
-                    }
-                    catch (Exception ex)
-                    {
-                        double d = (excelWorkSheet.Cells[count, r] as Microsoft.Office.Interop.Excel.Range).Value2;
-                        row1 += d.ToString() + "|";
-                    }
+                    string colname = (excelWorkSheet.Cells[1, r] as Microsoft.Office.Interop.Excel.Range).Value2;
+                    st.Columns.Add(colname, typeof(string));
                 }
-                row1 =row1.Remove(row1.Length - 1);
-                st.Rows.Add(row1.Split('|'));
-            }
-            List<Bridge> lstBridgesBefore;
-            List<string> NewBridges = new List<string>();
-
-            foreach (DataRow row in st.Rows)
-            {
-                NewBridges.Add(row["BridgeId"].ToString());
-                              
-            }
-            NewBridges = NewBridges.Distinct().ToList();
-            
-            lstBridgesBefore = CommonClass.GetBridges();
-            if ((NewBridges.Count + (lstBridgesBefore == null ? 0 : lstBridgesBefore.Count)) >= 50)
-            {
-                excelWorkBook.Close(false);
-                excelApp.Quit();
-                return "These many bridges will not be impoted as you are not subscribed to add " + (NewBridges.Count + (lstBridgesBefore == null ? 0 : lstBridgesBefore.Count)) + " brideges.";
-            }
-            else
-            {
-                foreach (string item in NewBridges)
+                for (int count = 2; count <= range.Rows.Count; count++)
                 {
-                    Bridge b = new Bridge();
-                    b.BridgeInspection = new List<BridgeInspection>();
-                    int brCounter = 0;
-                    foreach (DataRow row in st.Select("BridgeId = '" + item.Replace("'", "''") + "'"))
+                    List<string> row1 = new List<string>();
+                    for (r = 1; r <= range.Columns.Count; r++)
                     {
-                        string BridgeName = row["BridgeName"].ToString();
-                        if (brCounter == 0)
+                        try
                         {
-                            b.BridgeId = Convert.ToString(Guid.NewGuid());
-                            b.BridgeName = BridgeName;
-                            b.OverallLength =Convert.ToInt32(row["OverallLength"].ToString());
-                            b.NoOfSpans = Convert.ToInt32(row["NoOfSpans"].ToString());
-                            b.MaxSpanLength = Convert.ToInt32(row["MaxSpanLength"].ToString());
-                            b.TrafficLane = Convert.ToInt32(row["TrafficLane"].ToString());
-                            b.TypeOfRoad = Convert.ToInt32(row["TypeOfRoad"].ToString());
-                            b.LoadCapacity = Convert.ToInt32(row["LoadCapacity"].ToString());
+                            value = Convert.ToString((excelWorkSheet.Cells[count, r] as Microsoft.Office.Interop.Excel.Range).Value2);
+                            row1.Add(value);
+                        }
+                        catch (Exception ex)
+                        {
+                            double d = (excelWorkSheet.Cells[count, r] as Microsoft.Office.Interop.Excel.Range).Value2;
+                            row1.Add(d.ToString());
+                        }
+                    }
+                    st.Rows.Add(row1.ToArray());
+                }
+                List<Bridge> lstBridgesBefore;
+                List<string> NewBridges = new List<string>();
+
+                foreach (DataRow row in st.Rows)
+                {
+                    NewBridges.Add(row["BridgeId"].ToString());
+                              
+                }
+                NewBridges = NewBridges.Distinct().ToList();
+            
+                lstBridgesBefore = CommonClass.GetBridges();
+                if ((NewBridges.Count + (lstBridgesBefore == null ? 0 : lstBridgesBefore.Count)) >= 50)
+                {
+                    excelWorkBook.Close(false);
+                    excelApp.Quit();
+                    return "These many bridges will not be impoted as you are not subscribed to add " + (NewBridges.Count + (lstBridgesBefore == null ? 0 : lstBridgesBefore.Count)) + " brideges.";
+                }
+                else
+                {
+                    foreach (string item in NewBridges)
+                    {
+                        Bridge b = new Bridge();
+                        b.BridgeInspection = new List<BridgeInspection>();
+                        int brCounter = 0;
+                        foreach (DataRow row in st.Select("BridgeId = '" + item.Replace("'", "''") + "'"))
+                        {
+                            string BridgeName = row["BridgeName"].ToString();
+                            if (brCounter == 0)
+                            {
+                                b.BridgeId = Convert.ToString(Guid.NewGuid());
+                                b.BridgeName = BridgeName;
+                                b.OverallLength =Convert.ToInt32(row["OverallLength"].ToString());
+                                b.NoOfSpans = Convert.ToInt32(row["NoOfSpans"].ToString());
+                                b.MaxSpanLength = Convert.ToInt32(row["MaxSpanLength"].ToString());
+                                b.TrafficLane = Convert.ToInt32(row["TrafficLane"].ToString());
+                                b.TypeOfRoad = Convert.ToInt32(row["TypeOfRoad"].ToString());
+                                b.LoadCapacity = Convert.ToInt32(row["LoadCapacity"].ToString());
                             
-                            if (!Double.IsNaN(Convert.ToDouble(row["BridgeCreatedDate"])))
-                            {
-                                b.CreatedDate = DateTime.FromOADate(Convert.ToDouble(row["BridgeCreatedDate"]));
+                                if (Double.TryParse(row["BridgeCreatedDate"].ToString(), out _))
+                                {
+                                    b.CreatedDate = DateTime.FromOADate(Convert.ToDouble(row["BridgeCreatedDate"]));
+                                }
+                                else
+                                {
+                                    b.CreatedDate = Convert.ToDateTime( row["BridgeCreatedDate"]);
+                                }
                             }
-                            else
+                            BridgeInspection BInsp = new BridgeInspection();
+                            BInsp.BridgeId = b.BridgeId;
+                            BInsp.ID = brCounter + 1;
+                            if (Double.TryParse(row["InspectionDate"].ToString(), out _))
                             {
-                                b.CreatedDate = Convert.ToDateTime( row["BridgeCreatedDate"]);
+                                BInsp.InspectionDate = DateTime.FromOADate(Convert.ToDouble(row["InspectionDate"]));
                             }
-                        }
-                        BridgeInspection BInsp = new BridgeInspection();
-                        BInsp.BridgeId = b.BridgeId;
-                        BInsp.ID = brCounter + 1;
-                        if (!Double.IsNaN(Convert.ToDouble(row["InspectionDate"])))
-                        {
-                            BInsp.InspectionDate = DateTime.FromOADate(Convert.ToDouble(row["InspectionDate"]));
-                        }
-                       else
-                        {
-                            BInsp.InspectionDate = Convert.ToDateTime(row["InspectionDate"]);
-                        }
+                           else
+                            {
+                                BInsp.InspectionDate = Convert.ToDateTime(row["InspectionDate"]);
+                            }
                         
-                        BInsp.BridgeAge =Convert.ToInt32(row["BridgeAge"].ToString());
-                        BInsp.DeckRating =Convert.ToInt32(row["DeckRating"].ToString());
-                        BInsp.SuperStructure = Convert.ToInt32(row["SuperStructure"].ToString());
-                        BInsp.SubStructure =Convert.ToInt32(row["SubStructure"].ToString());
-                        BInsp.Foundation = Convert.ToInt32(row["Foundation"].ToString());
-                        BInsp.DeckGeometry = Convert.ToInt32(row["DeckGeometry"].ToString());
-                        BInsp.VerticalClearance = Convert.ToInt32(row["VerticalClearance"].ToString());
-                        BInsp.Waterway =Convert.ToInt32(row["Waterway"].ToString());
-                        BInsp.ADT = Convert.ToInt32(row["ADT"].ToString());
-                        BInsp.SocialImp =Convert.ToInt32(row["SocialImp"].ToString());
-                        BInsp.EconimcGrowth = Convert.ToInt32(row["EconimcGrowth"].ToString());
-                        BInsp.AlternateRoute = Convert.ToInt32(row["AlternateRoute"].ToString());
-                        BInsp.EnvImpact =Convert.ToInt32(row["EnvImpact"].ToString());
-                        BInsp.Impact =Convert.ToInt32(row["Impact"].ToString());
-                        BInsp.Abrasion =Convert.ToInt32(row["Abrasion"].ToString());
-                        BInsp.Erosion = Convert.ToInt32(row["Erosion"].ToString());
-                        BInsp.Overload =Convert.ToInt32(row["Overload"].ToString());
-                        BInsp.Fatigue = Convert.ToInt32(row["Fatigue"].ToString());
-                        BInsp.Temperature = Convert.ToInt32(row["Temperature"].ToString());
-                        BInsp.Shrinkage =Convert.ToInt32(row["Shrinkage"].ToString());
-                        BInsp.Settlement = Convert.ToInt32(row["Settlement"].ToString());
-                        BInsp.Chloride = Convert.ToInt32(row["Chloride"].ToString());
-                        BInsp.Sulphates =Convert.ToInt32(row["Sulphates"].ToString());
-                        BInsp.Carbonation = Convert.ToInt32(row["Carbonation"].ToString());
-                        BInsp.AlkaliAggregate =Convert.ToInt32(row["AlkaliAggregate"].ToString());
-                        BInsp.IncludeSHM = Convert.ToBoolean(row["IncludeSHM"].ToString());
-                        BInsp.SHMChageRating = Convert.ToInt32(row["SHMChageRating"].ToString());
-                        BInsp.EstimateForRehabilitation =Convert.ToDecimal( row["EstimateForRehabilitation"].ToString());
-                        BInsp.ConstructionCost =Convert.ToDecimal(row["ConstructionCost"].ToString());
-                        BInsp.InvestmentYears =Convert.ToInt32(row["InvestmentYears"].ToString());
-                        BInsp.ConversionRatio =Convert.ToDecimal( row["ConversionRatio"].ToString());
-                        BInsp.LCCAAsPerAge =Convert.ToDecimal( row["LCCAAsPerAge"].ToString());
+                            BInsp.BridgeAge =Convert.ToInt32(row["BridgeAge"].ToString());
+                            BInsp.DeckRating =Convert.ToInt32(row["DeckRating"].ToString());
+                            BInsp.SuperStructure = Convert.ToInt32(row["SuperStructure"].ToString());
+                            BInsp.SubStructure =Convert.ToInt32(row["SubStructure"].ToString());
+                            BInsp.Foundation = Convert.ToInt32(row["Foundation"].ToString());
+                            BInsp.DeckGeometry = Convert.ToInt32(row["DeckGeometry"].ToString());
+                            BInsp.VerticalClearance = Convert.ToInt32(row["VerticalClearance"].ToString());
+                            BInsp.Waterway =Convert.ToInt32(row["Waterway"].ToString());
+                            BInsp.ADT = Convert.ToInt32(row["ADT"].ToString());
+                            BInsp.SocialImp =Convert.ToInt32(row["SocialImp"].ToString());
+                            BInsp.EconimcGrowth = Convert.ToInt32(row["EconimcGrowth"].ToString());
+                            BInsp.AlternateRoute = Convert.ToInt32(row["AlternateRoute"].ToString());
+                            BInsp.EnvImpact =Convert.ToInt32(row["EnvImpact"].ToString());
+                            BInsp.Impact =Convert.ToInt32(row["Impact"].ToString());
+                            BInsp.Abrasion =Convert.ToInt32(row["Abrasion"].ToString());
+                            BInsp.Erosion = Convert.ToInt32(row["Erosion"].ToString());
+                            BInsp.Overload =Convert.ToInt32(row["Overload"].ToString());
+                            BInsp.Fatigue = Convert.ToInt32(row["Fatigue"].ToString());
+                            BInsp.Temperature = Convert.ToInt32(row["Temperature"].ToString());
+                            BInsp.Shrinkage =Convert.ToInt32(row["Shrinkage"].ToString());
+                            BInsp.Settlement = Convert.ToInt32(row["Settlement"].ToString());
+                            BInsp.Chloride = Convert.ToInt32(row["Chloride"].ToString());
+                            BInsp.Sulphates =Convert.ToInt32(row["Sulphates"].ToString());
+                            BInsp.Carbonation = Convert.ToInt32(row["Carbonation"].ToString());
+                            BInsp.AlkaliAggregate =Convert.ToInt32(row["AlkaliAggregate"].ToString());
+                            BInsp.IncludeSHM = Convert.ToBoolean(row["IncludeSHM"].ToString());
+                            BInsp.SHMChageRating = Convert.ToInt32(row["SHMChageRating"].ToString());
+                            BInsp.EstimateForRehabilitation =Convert.ToDecimal( row["EstimateForRehabilitation"].ToString());
+                            BInsp.ConstructionCost =Convert.ToDecimal(row["ConstructionCost"].ToString());
+                            BInsp.InvestmentYears =Convert.ToInt32(row["InvestmentYears"].ToString());
+                            BInsp.ConversionRatio =Convert.ToDecimal( row["ConversionRatio"].ToString());
+                            BInsp.LCCAAsPerAge =Convert.ToDecimal( row["LCCAAsPerAge"].ToString());
 
                        
 
-                        if (!Double.IsNaN(Convert.ToDouble(row["CreatedDate"])))
-                        {
-                            BInsp.CreatedDate = DateTime.FromOADate(Convert.ToDouble(row["CreatedDate"]));
-                        }
-                        else
-                        {
-                            BInsp.CreatedDate = Convert.ToDateTime(row["CreatedDate"]);
-                        }
+                            if (Double.TryParse(row["CreatedDate"].ToString(), out _))
+                            {
+                                BInsp.CreatedDate = DateTime.FromOADate(Convert.ToDouble(row["CreatedDate"]));
+                            }
+                            else
+                            {
+                                BInsp.CreatedDate = Convert.ToDateTime(row["CreatedDate"]);
+                            }
 
-                        CalculateOutput.CreateBridgeWithOutput(b, BInsp, null, (brCounter == 0 ? false : true));
+                            CalculateOutput.CreateBridgeWithOutput(b, BInsp, null, (brCounter == 0 ? false : true));
 
-                        brCounter++;
+                            brCounter++;
+                        }
                     }
-                }
 
-                excelWorkBook.Close(true);
+                    excelWorkBook.Close(true);
+                    excelApp.Quit();
+                    return "Success";
+                }
+            }
+            catch
+            {
+                excelWorkBook.Close(false);
                 excelApp.Quit();
-                return "Success";
+                throw;
             }
 
             
@@ -250,7 +258,7 @@ namespace BridgeManagement.DAL
             if (lstBridges != null)
             {
                 Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
-                dlg.FileName = string.Format("Zenteto_BridgeData_{0}.xlsx", DateTime.Now.ToString("ddMMyyyy_hhmmssss"));
+                dlg.FileName = string.Format("Zenteto_BridgeData_{0}.xlsx", DateTime.Now.ToString("ddMMyyyy_HHmmss"));
                 if (dlg.ShowDialog() == true)
                 {
                     GenerateExcel(ConvertToDataTable<ExportBridgeData>(GetExportData(lstBridges)), dlg.FileName);
@@ -404,7 +412,16 @@ namespace BridgeManagement.DAL
                     excelSheet.Cells[i + 2, j + 1] = dataTable.Rows[i].ItemArray[j].ToString();
                 }
             }
-            excelworkBook.SaveAs(path, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+            try
+            {
+                excelworkBook.SaveAs(path, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+            }
+            catch
+            {
+                excelworkBook.Close(false);
+                excel.Quit();
+                throw;
+            }
             excelworkBook.Close(Missing.Value, Missing.Value, Missing.Value);
             excel.Quit();
             

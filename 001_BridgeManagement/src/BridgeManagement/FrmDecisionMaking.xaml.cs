@@ -333,7 +333,7 @@ namespace BridgeManagement
             {
                 Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
                 saveFileDialog.Filter = "PDF (*.pdf)|*.pdf";
-                saveFileDialog.FileName = $"{_bridgeOutput.BridgeName}_{_inspection.InspectionDate.ToString("dd-MM-yyyy")}_DecisionMaking_{DateTime.Now.ToString("ddMMyyyy_hhmmssss")}.pdf";
+                saveFileDialog.FileName = $"{_bridgeOutput.BridgeName}_{_inspection.InspectionDate.ToString("dd-MM-yyyy")}_DecisionMaking_{DateTime.Now.ToString("ddMMyyyy_HHmmss")}.pdf";
                 // Process save file dialog box results
                 if (saveFileDialog.ShowDialog() == true)
                 {

@@ -180,7 +180,8 @@ namespace BridgeManagement.DAL
                 causeMatrix.Sum_Avg_P = causeMatrix.Avg_PHY_P1 + causeMatrix.Avg_PHY_P2 + causeMatrix.Avg_PHY_P3;
                 causeMatrix.Sum_Avg_C = causeMatrix.Avg_CHEM_C1 + causeMatrix.Avg_CHEM_C2 + causeMatrix.Avg_CHEM_C3 + causeMatrix.Avg_CHEM_C4;
                 causeMatrix.Sum_Avg_M_P_C = causeMatrix.Sum_Avg_M + causeMatrix.Sum_Avg_P + causeMatrix.Sum_Avg_C;
-                causeMatrix.BridgeAge = input.BridgeAge;
+                // The deterioration times are divided by the age: a bridge in its first year counts as one year old
+                causeMatrix.BridgeAge = Math.Max(input.BridgeAge, 1);
 
                 Process process = Process.None;
                 if (causeMatrix.AM == causeMatrix.Max_AM_AP_AC)
@@ -481,7 +482,7 @@ namespace BridgeManagement.DAL
                     lCCAsInWhile.Add(GetLCCA(input, startYear, _year, totalCapitalCost, regularMaint, periodicMaintCost));
                 }
 
-                LCCA refLCCA = lCCAsInWhile[input.BridgeAge];
+                LCCA refLCCA = lCCAsInWhile[Math.Min(input.BridgeAge, lCCAsInWhile.Count - 1)];
                 input.VOC_As_Per_Age = refLCCA.VOCCostSaving;
                 input.VOT_As_Per_Age = refLCCA.VOTTimeSaving;
                 input.ISI_As_Per_Age = refLCCA.ISI;

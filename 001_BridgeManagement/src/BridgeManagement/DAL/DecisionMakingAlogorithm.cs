@@ -181,7 +181,7 @@ namespace BridgeManagement
                 RICostComparedToBudget = reconstruct
                     ? "Yes, the repair costs half the construction or more, or the bridge has outlived its design service life: reconstruction is recommended"
                     : "No, the bridge can be repaired",
-                RICostComparedToBudget2 = principle.RICostToBudget <= 1
+                RICostComparedToBudget2 = estimate <= input.DepartmentalBudget
                     ? "Yes, the remedial intervention is within the departmental budget"
                     : "No, the remedial intervention exceeds the departmental budget",
                 RIEfficiency = input.BSRN <= AdequateRating ? "High: the structure is in good or satisfactory condition"

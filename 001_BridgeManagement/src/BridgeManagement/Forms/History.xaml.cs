@@ -540,7 +540,7 @@ namespace BridgeManagement
             {
                 var filePath = new System.Windows.Forms.SaveFileDialog();
                 filePath.Filter = "PDF (*.pdf)|*.pdf";
-                filePath.FileName = string.Format("{0}_{1}.pdf", bridgeData.BridgeName, DateTime.Now.ToString("ddMMyyyy_hhmmssss"));
+                filePath.FileName = string.Format("{0}_{1}.pdf", bridgeData.BridgeName, DateTime.Now.ToString("ddMMyyyy_HHmmss"));
 
                 if (filePath.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {

@@ -53,7 +53,7 @@ namespace BridgeManagement
             cb.SetTextMatrix(document.PageSize.GetRight(200), document.PageSize.GetTop(45));
             cb.EndText();
             len = bf.GetWidthPoint(text, 12);
-            cb.AddTemplate(headerTemplate, document.PageSize.GetRight(0) + len, document.PageSize.GetTop(45));
+            cb.AddTemplate(headerTemplate, document.PageSize.GetRight(200) + len, document.PageSize.GetTop(45));
 
             cb.BeginText();
             cb.SetFontAndSize(bf, 12);
@@ -61,7 +61,7 @@ namespace BridgeManagement
             cb.ShowText(text);
             cb.EndText();
             len = bf.GetWidthPoint(text, 12);
-            cb.AddTemplate(footerTemplate, document.PageSize.GetRight(0) + len, document.PageSize.GetBottom(30));
+            cb.AddTemplate(footerTemplate, document.PageSize.GetRight(180) + len, document.PageSize.GetBottom(30));
 
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_MIDDLE;

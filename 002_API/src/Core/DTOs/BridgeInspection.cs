@@ -64,7 +64,7 @@ namespace API
         public int TotalOfCauseRating
         {
             get {
-                return this.Abrasion + this.Erosion + this.Overload + this.Fatigue + this.Temperature + this.Shrinkage + this.Settlement + this.Chloride + this.Sulphates + this.Carbonation + this.AlkaliAggregate;
+                return this.Impact + this.Abrasion + this.Erosion + this.Overload + this.Fatigue + this.Temperature + this.Shrinkage + this.Settlement + this.Chloride + this.Sulphates + this.Carbonation + this.AlkaliAggregate;
             }
         }
         public decimal URCbResult { get; set; }

@@ -202,7 +202,7 @@ namespace BridgeManagement
             {
                 System.Windows.Forms.SaveFileDialog saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
                 saveFileDialog1.Filter = "PDF (*.pdf)|*.pdf";
-                saveFileDialog1.FileName = $"{output.BridgeName}_{DateTime.Now.ToString("ddMMyyyy_hhmmssss")}.pdf";
+                saveFileDialog1.FileName = $"{output.BridgeName}_{DateTime.Now.ToString("ddMMyyyy_HHmmss")}.pdf";
 
                 if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {

@@ -84,6 +84,7 @@ namespace BridgeManagement.Setttings
             catch (Exception ex)
             {
                 logger.Error(ex.Message);
+                throw;
             }
         }
 
@@ -101,6 +102,11 @@ namespace BridgeManagement.Setttings
         {
             string[] details = Encryption.Decrypt(GetUserDetails()).Split(new[] { Encryption.separatorKey }, StringSplitOptions.None);
             return details.Length == 2 && details[0] == mobileNumber && details[1] == password;
+        }
+
+        public static bool IsMobileNumberExist(string mobileNumber)
+        {
+            return Encryption.Decrypt(GetUserDetails()).Split(new[] { Encryption.separatorKey }, StringSplitOptions.None)[0] == mobileNumber;
         }
 
         public static bool IsPasswordFileExist()
@@ -122,7 +128,7 @@ namespace BridgeManagement.Setttings
                 using (StreamReader sr = new StreamReader(jsonFilePath))
                 {
                     var bridgeJson = sr.ReadToEnd();
-                    var bridges = JsonConvert.DeserializeObject<List<Bridge>>(Encryption.Decrypt(bridgeJson));
+                    var bridges = JsonConvert.DeserializeObject<List<Bridge>>(Encryption.Decrypt(bridgeJson)) ?? new List<Bridge>();
                     if (newInspection)
                     {
                         var jsonBridge = bridges.FirstOrDefault(x => x.BridgeId == bridge.BridgeId);
@@ -177,7 +183,7 @@ namespace BridgeManagement.Setttings
                         File.WriteAllText(jsonFilePath, Encryption.Encrypt(json));
                         return true;
                     }
-                    return true;
+                    return false;
                 }
 
                 return false;
@@ -250,7 +256,7 @@ namespace BridgeManagement.Setttings
                     using (StreamReader sr = new StreamReader(standardCostJsonFilePath))
                     {
                         var data = sr.ReadToEnd();
-                        List<StandardCost> costs = JsonConvert.DeserializeObject<List<StandardCost>>(Encryption.Decrypt(data));
+                        List<StandardCost> costs = JsonConvert.DeserializeObject<List<StandardCost>>(Encryption.Decrypt(data)) ?? new List<StandardCost>();
                         costs.Add(output);
                         json = JsonConvert.SerializeObject(costs);
                     }
@@ -347,7 +353,7 @@ namespace BridgeManagement.Setttings
 
             FileInfo sourceInf = new FileInfo(selectedFile);
             string sourceFileExtension = sourceInf.Extension;
-            var targetPath = System.IO.Path.Combine(bridgePath, fileId.ToString() + "_" + DateTime.Now.ToString("ddMMyyyy_mmss") + sourceFileExtension);
+            var targetPath = System.IO.Path.Combine(bridgePath, fileId.ToString() + "_" + DateTime.Now.ToString("ddMMyyyy_HHmmss") + sourceFileExtension);
             System.IO.File.Copy(selectedFile, System.IO.Path.Combine(bridgePath, targetPath));
             return targetPath;
         }

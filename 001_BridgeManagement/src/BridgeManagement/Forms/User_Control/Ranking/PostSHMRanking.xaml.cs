@@ -143,7 +143,7 @@ namespace BridgeManagement
 
                 System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
                 sfd.Filter = "PDF (*.pdf)|*.pdf";
-                sfd.FileName = string.Format("{0}_{1}.pdf", "SHM Ranking", DateTime.Now.ToString("ddMMyyyy_hhmmssss"));
+                sfd.FileName = string.Format("{0}_{1}.pdf", "SHM Ranking", DateTime.Now.ToString("ddMMyyyy_HHmmss"));
                 if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     using (FileStream stream = new FileStream(sfd.FileName, FileMode.Create))
