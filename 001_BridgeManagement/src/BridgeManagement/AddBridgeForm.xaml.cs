@@ -612,10 +612,10 @@ namespace BridgeManagement
             if (constructionCost < 100 && constructionCost > 9999)
                 errorMessage += "- Construction cost/KM should be between 100 and 9999" + Environment.NewLine;
 
-            if (investmentYears < 1 && investmentYears > 20)
+            if (investmentYears < 1 || investmentYears > 20)
                 errorMessage += "- Years over which investment is spreading should be between 1 and 20" + Environment.NewLine;
 
-            if (conversionRatio < 0.5m && conversionRatio > 1)
+            if (conversionRatio < 0.5m || conversionRatio > 1)
                 errorMessage += "- Conversion Ratio should between 0.5 and 1" + Environment.NewLine;
 
 
@@ -759,7 +759,7 @@ namespace BridgeManagement
         {
             try
             {
-                if ((useAITool && CalculateBSRN_CauseMatrixRating()) || ValidateClassification())
+                if (useAITool ? CalculateBSRN_CauseMatrixRating() : ValidateClassification())
                 {
                     setTabSelected(GetButtonTag(sender));
                 }
@@ -1381,7 +1381,7 @@ namespace BridgeManagement
             inspection.Carbonation = Convert.ToInt32(this.Carbonation.SelectedValue);
             inspection.AlkaliAggregate = Convert.ToInt32(this.AlkaliAggregate.SelectedValue);
 
-            inspection.EstimateForRehabilitation = Convert.ToDecimal(this.EstimatioForRehabillitation.Text);
+            inspection.EstimateForRehabilitation = decimal.TryParse(this.EstimatioForRehabillitation.Text, out decimal estimate) ? estimate : 0;
             inspection.ConstructionCost = Convert.ToDecimal(this.ConstructionCost.Text);
             inspection.InvestmentYears = Convert.ToInt32(this.InvestmentYears.Text);
             inspection.ConversionRatio = Convert.ToDecimal(this.ConversionRatio.Text);
@@ -1415,14 +1415,17 @@ namespace BridgeManagement
                     logger.Error($"Error occured in Calculate Output");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                logger.Error($"Error occured in Calculate Output");
+                Messages.Error("Error occured while calculating output");
+                logger.Error($"Error occured in Calculate Output: {ex.Message}");
             }
         }
 
         private void InspectionDate_SelectedDateChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (InspectionDate.SelectedDate == null)
+                return;
             int year = InspectionDate.SelectedDate.Value.Year;
             var standardCost = CommonClass.GetStandardCost(year);
             if (standardCost == null)

@@ -190,6 +190,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while saving the decision: " + ex.Message);
                 logger.Error(ex.Message);
             }
         }
@@ -201,7 +202,7 @@ namespace BridgeManagement
 
             if ((int)cbMainDetorCause1.SelectedValue != 0)
             {
-                if ((int)cbPrincipleRemIntervension1.SelectedValue == 0)
+                if (Convert.ToInt32(cbPrincipleRemIntervension1.SelectedValue) == 0)
                 {
                     errorMessage += "Please select Principle of Remedical Intervention for cause 1";
                 }
@@ -213,7 +214,7 @@ namespace BridgeManagement
 
             if ((int)cbMainDetorCause2.SelectedValue != 0)
             {
-                if ((int)cbPrincipleRemIntervension2.SelectedValue == 0)
+                if (Convert.ToInt32(cbPrincipleRemIntervension2.SelectedValue) == 0)
                 {
                     errorMessage += "Please select Principle of Remedical Intervention for cause 2";
                 }
@@ -225,7 +226,7 @@ namespace BridgeManagement
 
             if ((int)cbMainDetorCause3.SelectedValue != 0)
             {
-                if ((int)cbPrincipleRemIntervension3.SelectedValue == 0)
+                if (Convert.ToInt32(cbPrincipleRemIntervension3.SelectedValue) == 0)
                 {
                     errorMessage += "Please select Principle of Remedical Intervention for cause 3";
                 }
@@ -475,6 +476,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while printing the decision: " + ex.Message);
                 logger.Error(ex.Message);
             }
         }

@@ -56,6 +56,7 @@ namespace BridgeManagement.General
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while logging in: " + ex.Message);
                 logger.Error(ex.Message);
             }
         }

@@ -49,6 +49,8 @@ namespace BridgeManagement
                 worker.RunWorkerCompleted += (o, ea) =>
                 {
                     busyIndicator.IsBusy = false;
+                    if (ea.Error != null)
+                        BridgeManagement.Core.Messages.Error("Import failed: " + ea.Error.Message);
 
                 };
                 worker.RunWorkerAsync();

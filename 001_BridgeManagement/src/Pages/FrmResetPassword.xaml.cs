@@ -30,7 +30,8 @@ namespace BridgeManagement
 
             try
             {
-                if (Validation(mobileNumber, password, confirmPassword))
+                // Only the stored account's mobile number can be given a new password
+                if (Validation(mobileNumber, password, confirmPassword) && (!CommonClass.IsPasswordFileExist() || CommonClass.IsMobileNumberExist(mobileNumber)))
                 {                   
                     CommonClass.SaveUserDetails(mobileNumber, password);
                     Messages.Information("Password reset now try to login");
@@ -43,7 +44,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
-               
+                Messages.Error("Error while resetting the password: " + ex.Message);
                 logger.Error(ex.Message);
             }         
         }

@@ -35,7 +35,7 @@ namespace BridgeManagement
 
 
             //Header
-            string[] Fields = Lines[0].Split(new char[] { ',' });
+            string[] Fields = ReadCsvFields(Lines[0]);
             int Cols = Fields.GetLength(0);
 
             for (int i = 0; i < Cols; i++)
@@ -46,7 +46,7 @@ namespace BridgeManagement
             //Values
             for (int i = 1; i < Lines.GetLength(0) - 1; i++)
             {
-                Fields = Lines[i].Split(new char[] { ',' });
+                Fields = ReadCsvFields(Lines[i]);
                 Row = dt.NewRow();
                 for (int f = 0; f < Cols; f++)
                 {
@@ -58,6 +58,18 @@ namespace BridgeManagement
             return dt;
 
 
+        }
+
+        /// <summary>The fields of a line of the clipboard's CSV, where a field holding a comma or quote is quoted</summary>
+        private static string[] ReadCsvFields(string line)
+        {
+            using (var parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(new System.IO.StringReader(line)))
+            {
+                parser.SetDelimiters(",");
+                parser.HasFieldsEnclosedInQuotes = true;
+                parser.TrimWhiteSpace = false;
+                return parser.ReadFields() ?? new string[] { "" };
+            }
         }
 
         public static PdfPTable GetTableData(DataGrid dataGrid)

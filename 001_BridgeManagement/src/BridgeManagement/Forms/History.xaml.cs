@@ -228,6 +228,7 @@ namespace BridgeManagement
                     alkaliAggregate.Add(iteration.AlkaliAggregate);
                     totalOfCauseRating.Add(iteration.TotalOfCauseRating);
                     dataFromSHM.Add("");
+                    SHMChangeRating.Add(iteration.SHMChageRating);
                     constructionCostPerKM.Add(iteration.ConstructionCost);
                     investmentYears.Add(iteration.InvestmentYears);
                     conversionRatio.Add(iteration.ConversionRatio);
@@ -508,6 +509,12 @@ namespace BridgeManagement
                 foreach (var item in enumerableItems)
                 {
                     DataGridRow row = dataGrid.ItemContainerGenerator.ContainerFromItem(item) as DataGridRow;
+                    if (row == null) // a row scrolled out of view has no container until it is brought into view
+                    {
+                        dataGrid.ScrollIntoView(item);
+                        dataGrid.UpdateLayout();
+                        row = dataGrid.ItemContainerGenerator.ContainerFromItem(item) as DataGridRow;
+                    }
                     if (row != null)
                     {
                         DataGridCellsPresenter presenter = FindVisualChild<DataGridCellsPresenter>(row);
@@ -585,6 +592,7 @@ namespace BridgeManagement
             }
             catch (System.Exception ex)
             {
+                Messages.Error("Error while printing the bridge history: " + ex.Message);
                 logger.Error(ex.Message);
             }
         }

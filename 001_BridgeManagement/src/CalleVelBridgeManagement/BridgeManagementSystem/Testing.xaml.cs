@@ -19,11 +19,12 @@ namespace BridgeManagement
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             stPanel.Children.Clear();
-            for (int i = 0; i < Convert.ToInt32(txtValue.Text); i++)
+            int.TryParse(txtValue.Text, out int count);
+            for (int i = 0; i < count; i++)
             {
                 txtNumber = new TextBox();
                 txtNumber.Name = "txtNumber" + i.ToString();
-                txtNumber.Text = "Alex - " + 1.ToString();
+                txtNumber.Text = "Alex - " + i.ToString();
                 txtNumber.Width = 200;
                 stPanel.Children.Add(txtNumber);
             }

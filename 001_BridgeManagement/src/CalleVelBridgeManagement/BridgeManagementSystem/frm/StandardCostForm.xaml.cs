@@ -67,6 +67,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while saving standard cost: " + ex.Message);
                 logger.Error(ex.Message);
             }
         }

@@ -329,6 +329,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while printing the output: " + ex.Message);
                 logger.Error(ex.Message);
             }
         }
@@ -393,10 +394,10 @@ namespace BridgeManagement
 
         private void btnReCalculate_Click(object sender, RoutedEventArgs e)
         {
-            decimal enggValue = !string.IsNullOrEmpty(txtEnggIndexMultiplier.Text) ? Convert.ToDecimal(txtEnggIndexMultiplier.Text) : (decimal)0.25;
-            decimal finnValue = !string.IsNullOrEmpty(txtFinnIndexMultiplier.Text) ? Convert.ToDecimal(txtFinnIndexMultiplier.Text) : (decimal)0.25;
-            decimal sustainValue = !string.IsNullOrEmpty(txtSustainabilityMultiplier.Text) ? Convert.ToDecimal(txtSustainabilityMultiplier.Text) : (decimal)0.25;
-            decimal riskValue = !string.IsNullOrEmpty(txtRiskMultiplier.Text) ? Convert.ToDecimal(txtRiskMultiplier.Text) : (decimal)0.25;
+            decimal enggValue = decimal.TryParse(txtEnggIndexMultiplier.Text, out decimal engg) ? engg : (decimal)0.25;
+            decimal finnValue = decimal.TryParse(txtFinnIndexMultiplier.Text, out decimal finn) ? finn : (decimal)0.25;
+            decimal sustainValue = decimal.TryParse(txtSustainabilityMultiplier.Text, out decimal sustain) ? sustain : (decimal)0.25;
+            decimal riskValue = decimal.TryParse(txtRiskMultiplier.Text, out decimal risk) ? risk : (decimal)0.25;
             if (enggValue + finnValue + sustainValue + riskValue > 1)
             {
                 Messages.Error("Sum of multiplers should not be more than 1, Please correct your inputs.");
@@ -414,6 +415,8 @@ namespace BridgeManagement
                     if (CommonClass.SaveBridgeOutput(output))
                     {
                         Messages.Information("Multipliers modified successfully.");
+                        // the bridge index grid and its print show the new multipliers
+                        NavigationService.GetNavigationService(this).Navigate(new FrmOutputScreen(output));
                     }
                 }
             }

@@ -190,6 +190,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while printing the ranking: " + ex.Message);
                 logger.Error(ex.Message);
             }
 

@@ -90,8 +90,7 @@ namespace BridgeManagement
                 bridge.CommulativeRehabCost = totalCostofRepair;
                 bridge.ActionSuggested = bridge.DepartmentalBudget < totalCostofRepair ? "BUOM" : "Rehab Recommended";
             }
-            if (preSHMlist.Count > 0)
-                bridgesGrid.ItemsSource = preSHMlist.OrderBy(x => x.Rank);
+            bridgesGrid.ItemsSource = preSHMlist.OrderBy(x => x.Rank);
         }
 
         private void FillSelectedYearsDropdown()
@@ -197,6 +196,7 @@ namespace BridgeManagement
             }
             catch (Exception ex)
             {
+                Messages.Error("Error while printing the ranking: " + ex.Message);
                 logger.Error(ex.Message);
             }
 

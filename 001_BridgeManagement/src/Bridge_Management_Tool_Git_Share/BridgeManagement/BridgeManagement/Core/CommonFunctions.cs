@@ -113,8 +113,8 @@ namespace BridgeManagement.Core
             var original_list = new List<Lookup>();
             original_list.Add(new Lookup() { TextId = "", Name = "--Select Element--" });
             original_list.Add(new Lookup() { TextId = "CDSL", Name = "Concrete-Deck Slab" });
-            original_list.Add(new Lookup() { TextId = "CPOG", Name = "Concrete Pre tensioned slab" });
-            original_list.Add(new Lookup() { TextId = "CPRG", Name = "Concrete post tensioned planks" });
+            original_list.Add(new Lookup() { TextId = "CPRG", Name = "Concrete Pre tensioned slab" });
+            original_list.Add(new Lookup() { TextId = "CPOG", Name = "Concrete post tensioned planks" });
             return original_list;
         }
 
