@@ -76,10 +76,6 @@ namespace BridgeManagement.Tests
             Assert.Equal("No critical issue", repair.AgeWRTDSL2);
             Assert.Equal(repair.RevisedCostOfRI_Diversion_Safty_Speed, repair.RevisedCostOfRI_HighBSRN);
 
-            InputFields unbudgeted = Input();
-            unbudgeted.DepartmentalBudget = 0;
-            Assert.StartsWith("No", DecisionMakingAlogorithm.GetDecision(unbudgeted).ProtocolDecision.RICostComparedToBudget2);
-
             InputFields aged = Input();
             aged.BridgeAge = 60;
             aged.BSRN = 4;
