@@ -82,15 +82,17 @@ namespace BridgeManagement.DAL
                 w.Safety = Math.Abs((decimal)Safetywt);
                 w.Mobility = Math.Abs((decimal)(Safetywt * detourLength));
                 w.Environment = Math.Abs((decimal)(Safetywt * detourLength));
+                // With no detour length (ADT rating 5) mobility and environment weigh nothing and add nothing
+                decimal Share(decimal rc, decimal weight) => weight == 0 ? 0 : rc / weight;
 
                 riskAnalysis.FloddingHS1.Add(Flooding.RCbhc / w.Cost); riskAnalysis.FloddingHS1.Add(Flooding.RCbhc / w.Safety);
-                riskAnalysis.FloddingHS1.Add(w.Mobility == 0 ? 0 : Flooding.RCbhc / w.Mobility); riskAnalysis.FloddingHS1.Add(w.Environment == 0 ? 0 : Flooding.RCbhc / w.Environment);
+                riskAnalysis.FloddingHS1.Add(Share(Flooding.RCbhc, w.Mobility)); riskAnalysis.FloddingHS1.Add(Share(Flooding.RCbhc, w.Environment));
                 riskAnalysis.CyclonesHS2.Add(Cyclone.RCbhc / w.Cost); riskAnalysis.CyclonesHS2.Add(Cyclone.RCbhc / w.Safety);
-                riskAnalysis.CyclonesHS2.Add(w.Mobility == 0 ? 0 : Cyclone.RCbhc / w.Mobility); riskAnalysis.CyclonesHS2.Add(w.Environment == 0 ? 0 : Cyclone.RCbhc / w.Environment);
+                riskAnalysis.CyclonesHS2.Add(Share(Cyclone.RCbhc, w.Mobility)); riskAnalysis.CyclonesHS2.Add(Share(Cyclone.RCbhc, w.Environment));
                 riskAnalysis.LandSlideHS3.Add(Landslide.RCbhc / w.Cost); riskAnalysis.LandSlideHS3.Add(Landslide.RCbhc / w.Safety);
-                riskAnalysis.LandSlideHS3.Add(w.Mobility == 0 ? 0 : Landslide.RCbhc / w.Mobility); riskAnalysis.LandSlideHS3.Add(w.Environment == 0 ? 0 : Landslide.RCbhc / w.Environment);
+                riskAnalysis.LandSlideHS3.Add(Share(Landslide.RCbhc, w.Mobility)); riskAnalysis.LandSlideHS3.Add(Share(Landslide.RCbhc, w.Environment));
                 riskAnalysis.EarthquakeHS4.Add(Earthquake.RCbhc / w.Cost); riskAnalysis.EarthquakeHS4.Add(Earthquake.RCbhc / w.Safety);
-                riskAnalysis.EarthquakeHS4.Add(w.Mobility == 0 ? 0 : Earthquake.RCbhc / w.Mobility); riskAnalysis.EarthquakeHS4.Add(w.Environment == 0 ? 0 : Earthquake.RCbhc / w.Environment);
+                riskAnalysis.EarthquakeHS4.Add(Share(Earthquake.RCbhc, w.Mobility)); riskAnalysis.EarthquakeHS4.Add(Share(Earthquake.RCbhc, w.Environment));
                 riskAnalysis.URCbSummation.Add(riskAnalysis.FloddingHS1[0] + riskAnalysis.FloddingHS1[1] + riskAnalysis.FloddingHS1[2] + riskAnalysis.FloddingHS1[3]);
                 riskAnalysis.URCbSummation.Add(riskAnalysis.CyclonesHS2[0] + riskAnalysis.CyclonesHS2[1] + riskAnalysis.CyclonesHS2[2] + riskAnalysis.CyclonesHS2[3]);
                 riskAnalysis.URCbSummation.Add(riskAnalysis.LandSlideHS3[0] + riskAnalysis.LandSlideHS3[1] + riskAnalysis.LandSlideHS3[2] + riskAnalysis.LandSlideHS3[3]);

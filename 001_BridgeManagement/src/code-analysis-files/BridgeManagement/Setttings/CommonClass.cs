@@ -98,15 +98,20 @@ namespace BridgeManagement.Setttings
             return data;
         }
 
+        private static string[] GetStoredUserDetails()
+        {
+            return Encryption.Decrypt(GetUserDetails()).Split(new[] { Encryption.separatorKey }, StringSplitOptions.None);
+        }
+
         public static bool IsValidUser(string mobileNumber, string password)
         {
-            string[] details = Encryption.Decrypt(GetUserDetails()).Split(new[] { Encryption.separatorKey }, StringSplitOptions.None);
+            string[] details = GetStoredUserDetails();
             return details.Length == 2 && details[0] == mobileNumber && details[1] == password;
         }
 
         public static bool IsMobileNumberExist(string mobileNumber)
         {
-            return Encryption.Decrypt(GetUserDetails()).Split(new[] { Encryption.separatorKey }, StringSplitOptions.None)[0] == mobileNumber;
+            return GetStoredUserDetails()[0] == mobileNumber;
         }
 
         public static bool IsPasswordFileExist()
