@@ -231,7 +231,8 @@ namespace BridgeManagement.DAL
                                 BInsp.CreatedDate = Convert.ToDateTime(row["CreatedDate"]);
                             }
 
-                            CalculateOutput.CreateBridgeWithOutput(b, BInsp, null, (brCounter == 0 ? false : true));
+                            if (!CalculateOutput.CreateBridgeWithOutput(b, BInsp, null, (brCounter == 0 ? false : true)))
+                                throw new Exception("Output could not be calculated for bridge " + b.BridgeName);
 
                             brCounter++;
                         }

@@ -1,6 +1,7 @@
 using API;
 using BridgeManagement.Core;
 using BridgeManagement.DAL.Extensions;
+using BridgeManagement.Logger;
 using BridgeManagement.Setttings;
 using Excel.FinancialFunctions;
 using System;
@@ -625,8 +626,9 @@ namespace BridgeManagement.DAL
 
                 return output;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                new Logger<CalculateOutput>().Error($"Error occured in Calculate Output: {ex.Message}");
                 return null;
             }
         }
