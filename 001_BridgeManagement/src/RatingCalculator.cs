@@ -18,7 +18,7 @@ namespace BridgeManagement.DAL
         {
             errorMessage = "";
             var F = (decimal)12.5 / 100;
-            var F2 = sToCResult.BridgeAge > (int)30 ? (decimal)F : (decimal).1;
+            var F2 = sToCResult.BridgeAge > 30 ? F : (decimal).1;
             var F3 = (decimal)7.5 / 100;
             decimal ach;
 
@@ -123,7 +123,7 @@ namespace BridgeManagement.DAL
                             cm.MECH_M1 += F;
                             cm.PHY_P2 += F;
                             cm.PHY_P3 += F;
-                            var nBSRN = q.ID == 7 ? (decimal)12.5M / 100 : (decimal)10 / 100;
+                            var nBSRN = q.ID == 7 ? 12.5M / 100 : (decimal)10 / 100;
                             bsrn.Deck += nBSRN;
                             bsrn.Superstructure += nBSRN;
                             bsrn.Substructure += nBSRN;

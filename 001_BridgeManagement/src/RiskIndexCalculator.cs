@@ -30,7 +30,7 @@ namespace BridgeManagement.DAL
                     var selectedFloodingRating = Flooding.HazardRating;
                     var _Floodings = CommonFunctions.GetFloodingRatings();
                     HazardRating Flooding1 = _Floodings.FirstOrDefault(f => f.Rating == selectedFloodingRating);
-                    Flooding.RCbhc = Flooding1.Wc * Flooding1.Wh * (decimal)Flooding1.CQbhc * Flooding.Lebh * (decimal)Flooding.LdbhValue;
+                    Flooding.RCbhc = Flooding1.Wc * Flooding1.Wh * Flooding1.CQbhc * Flooding.Lebh * Flooding.LdbhValue;
                 }
                 if (riskAnalysis.CycloneChecked)
                 {
@@ -40,7 +40,7 @@ namespace BridgeManagement.DAL
                     var _Cyclones = CommonFunctions.GetCycloneRatings();
                     HazardRating Cyclone1 = _Cyclones.FirstOrDefault(f => f.Rating == selectedCycloneRating);
 
-                    Cyclone.RCbhc = Cyclone1.Wc * Cyclone1.Wh * (decimal)Cyclone1.CQbhc * Cyclone.Lebh * (decimal)Cyclone.LdbhValue;
+                    Cyclone.RCbhc = Cyclone1.Wc * Cyclone1.Wh * Cyclone1.CQbhc * Cyclone.Lebh * Cyclone.LdbhValue;
                 }
                 if (riskAnalysis.LandslideChecked)
                 {
@@ -50,7 +50,7 @@ namespace BridgeManagement.DAL
                     var _Landslides = CommonFunctions.GetLandslideRatings();
                     HazardRating Landslide1 = _Landslides.FirstOrDefault(f => f.Rating == selectedLandslideRating);
 
-                    Landslide.RCbhc = Landslide1.Wc * Landslide1.Wh * (decimal)Landslide1.CQbhc * Landslide.Lebh * (decimal)Landslide.LdbhValue;
+                    Landslide.RCbhc = Landslide1.Wc * Landslide1.Wh * Landslide1.CQbhc * Landslide.Lebh * Landslide.LdbhValue;
                 }
                 if (riskAnalysis.EarthquakeChecked)
                 {
@@ -58,7 +58,7 @@ namespace BridgeManagement.DAL
                     var selectedEarthquakeRating = Earthquake.HazardRating;
                     var _Earthquakes = CommonFunctions.GetEarthquakeRatings();
                     HazardRating Earthquake1 = _Earthquakes.FirstOrDefault(f => f.Rating == selectedEarthquakeRating);
-                    Earthquake.RCbhc = Earthquake1.Wc * Earthquake1.Wh * (decimal)Earthquake1.CQbhc * Earthquake.Lebh * (decimal)Earthquake.LdbhValue;
+                    Earthquake.RCbhc = Earthquake1.Wc * Earthquake1.Wh * Earthquake1.CQbhc * Earthquake.Lebh * Earthquake.LdbhValue;
                 }
 
                 //Total Social Cost=SC=Summation of RcBHC
@@ -80,8 +80,8 @@ namespace BridgeManagement.DAL
                 var w = riskAnalysis.StructuralWeightage;
                 w.Cost = Math.Abs((decimal)Costwt);
                 w.Safety = Math.Abs((decimal)Safetywt);
-                w.Mobility = Math.Abs((decimal)(Safetywt * detourLength));
-                w.Environment = Math.Abs((decimal)(Safetywt * detourLength));
+                w.Mobility = Math.Abs(Safetywt * detourLength);
+                w.Environment = Math.Abs(Safetywt * detourLength);
                 // With no detour length (ADT rating 5) mobility and environment weigh nothing and add nothing
                 decimal Share(decimal rc, decimal weight) => weight == 0 ? 0 : rc / weight;
 
@@ -194,12 +194,12 @@ namespace BridgeManagement.DAL
             if (adtRating == 1)
                 return (decimal)42.5;
             else if (adtRating == 2)
-                return (decimal)25;
+                return 25;
             else if (adtRating == 3)
                 return (decimal)10.5;
             else if (adtRating == 4)
                 return 3;
-            else return (decimal)0;
+            else return 0;
         }
 
         private static void CalculateHazardsDetails(HazardDetailData hdd, DateTime inspectionDate)

@@ -33,7 +33,7 @@ namespace BridgeManagement.DAL
             input.SuperStructure = inspection.SuperStructure;
             input.SubStructure = inspection.SubStructure;
             input.Scour = inspection.Foundation;
-            input.BSRN = (Decimal)((input.DeckRating + input.SuperStructure + input.SubStructure + input.Scour) / 4);
+            input.BSRN = (input.DeckRating + input.SuperStructure + input.SubStructure + input.Scour) / 4;
 
             //Second Page Inputs
             //BFRN ---> Bridge Functionality Rating Number
@@ -42,14 +42,14 @@ namespace BridgeManagement.DAL
             input.WaterWay = inspection.Waterway;
             input.ADT = inspection.ADT;
             input.PCU = Ratings.GetWeightByRating(input.ADT);
-            input.BFRN = (Decimal)((input.DeckGeometry + input.VerticalClearance + input.WaterWay + input.ADT) / 4);
+            input.BFRN = (input.DeckGeometry + input.VerticalClearance + input.WaterWay + input.ADT) / 4;
             input.BSFRN = (input.BSRN + input.BFRN) / 2;
 
             //SERN-->Network Importance Rating
-            input.SERN.SocialImp = (Decimal)inspection.SocialImp;
-            input.SERN.EconomicGrowth = (Decimal)inspection.EconimcGrowth;
-            input.SERN.AlternateRoute = (Decimal)inspection.AlternateRoute;
-            input.SERN.EnvImpact = (Decimal)inspection.EnvImpact;
+            input.SERN.SocialImp = inspection.SocialImp;
+            input.SERN.EconomicGrowth = inspection.EconimcGrowth;
+            input.SERN.AlternateRoute = inspection.AlternateRoute;
+            input.SERN.EnvImpact = inspection.EnvImpact;
             input.SERN.SEBR = (input.SERN.SocialImp + input.SERN.EconomicGrowth + input.SERN.AlternateRoute + input.SERN.EnvImpact) / 4;
 
             //Thrid Page Inputs
@@ -78,7 +78,7 @@ namespace BridgeManagement.DAL
 
             //-- Cost Inputs
             input.ConstructionCostPerKm = inspection.ConstructionCost;
-            input.InvestmentPeriod = (decimal)inspection.InvestmentYears;
+            input.InvestmentPeriod = inspection.InvestmentYears;
             input.ConRatioFinToEco = inspection.ConversionRatio;
             input.EstimateForRehabilitation = inspection.EstimateForRehabilitation;
 
@@ -217,8 +217,8 @@ namespace BridgeManagement.DAL
                     causeMatrix.Sum_50TimeMultiPostSHM = shmRatings.Deteriotion50YearLife;
                     causeMatrix.Sum_100TimeMultiPostSHM = shmRatings.Deteriotion100YearLife;
 
-                    causeMatrix.Age50Times1PostSHM = ((causeMatrix.Sum_50TimeMultiPostSHM / (decimal)causeMatrix.BridgeAge)).Round(3);
-                    causeMatrix.Age100Times1PostSHM = ((causeMatrix.Sum_100TimeMultiPostSHM / (decimal)causeMatrix.BridgeAge)).Round(3);
+                    causeMatrix.Age50Times1PostSHM = ((causeMatrix.Sum_50TimeMultiPostSHM / causeMatrix.BridgeAge)).Round(3);
+                    causeMatrix.Age100Times1PostSHM = ((causeMatrix.Sum_100TimeMultiPostSHM / causeMatrix.BridgeAge)).Round(3);
 
                     causeMatrix.Age50Times2PostSHM = ((causeMatrix.Sum_50TimeMultiPostSHM / causeMatrix.Min50Years)).Round(3);
                     causeMatrix.Age100Times2PostSHM = ((causeMatrix.Sum_100TimeMultiPostSHM / causeMatrix.Min100Years)).Round(3);
@@ -232,8 +232,8 @@ namespace BridgeManagement.DAL
                 causeMatrix.Sum_50TimeMulti = ((causeMatrix.Sum_Avg_M * causeMatrix.MYear_5) + (causeMatrix.Sum_Avg_P * causeMatrix.PYear_5) + (causeMatrix.Sum_Avg_C * causeMatrix.CYear_5)).Round(2);
                 causeMatrix.Sum_100TimeMulti = ((causeMatrix.Sum_Avg_M * causeMatrix.MYear_10) + (causeMatrix.Sum_Avg_P * causeMatrix.PYear_10) + (causeMatrix.Sum_Avg_C * causeMatrix.CYear_10)).Round(2);
 
-                causeMatrix.Age50Times1 = ((causeMatrix.Sum_50TimeMulti / (decimal)causeMatrix.BridgeAge)).Round(2);
-                causeMatrix.Age100Times1 = ((causeMatrix.Sum_100TimeMulti / (decimal)causeMatrix.BridgeAge)).Round(2);
+                causeMatrix.Age50Times1 = ((causeMatrix.Sum_50TimeMulti / causeMatrix.BridgeAge)).Round(2);
+                causeMatrix.Age100Times1 = ((causeMatrix.Sum_100TimeMulti / causeMatrix.BridgeAge)).Round(2);
                 causeMatrix.Age50Times2 = ((causeMatrix.Sum_50TimeMulti / causeMatrix.Min50Years)).Round(2);
                 causeMatrix.Age100Times2 = ((causeMatrix.Sum_100TimeMulti / causeMatrix.Min100Years)).Round(2);
 
@@ -279,7 +279,7 @@ namespace BridgeManagement.DAL
 
                 //Year Specific Constatnts
                 StandardCost standardCost = CommonClass.GetStandardCost(input.InspectionDate.Year);
-                Decimal AvgSalInAus = (Decimal)Constants.AvgSalInAus;
+                Decimal AvgSalInAus = Constants.AvgSalInAus;
                 Decimal FuelCostperLtr = Constants.FuelCostperLtr;
                 Decimal PassengerPerVehicle = Constants.PassengerPerVehicle;
                 Int32 AvgSpeedperHr = Constants.AvgSpeedperHr;
@@ -287,12 +287,12 @@ namespace BridgeManagement.DAL
                 Int32 ConsumtionRatePerLtr = Constants.ConsumtionRatePerLtr;
                 if (standardCost != null)
                 {
-                    AvgSalInAus = (Decimal)standardCost.AvgSalary;
-                    FuelCostperLtr = (Decimal)standardCost.FuelCost;
-                    PassengerPerVehicle = (Decimal)standardCost.PassangerPerVehical;
-                    AvgSpeedperHr = (Int32)standardCost.AvgSpeed;
-                    EmmissionPerLtr_In_Gm = (Int32)standardCost.EmmisionPerLtr;
-                    ConsumtionRatePerLtr = (Int32)standardCost.ConsumtionRate;
+                    AvgSalInAus = standardCost.AvgSalary;
+                    FuelCostperLtr = standardCost.FuelCost;
+                    PassengerPerVehicle = standardCost.PassangerPerVehical;
+                    AvgSpeedperHr = standardCost.AvgSpeed;
+                    EmmissionPerLtr_In_Gm = standardCost.EmmisionPerLtr;
+                    ConsumtionRatePerLtr = standardCost.ConsumtionRate;
                 }
                 else
                 {
@@ -374,9 +374,9 @@ namespace BridgeManagement.DAL
                 decimal cost125 = 1.25M * cost50;
                 decimal cost500 = 0.015M;
 
-                input.DepartmentalBudget = (Decimal)standardCost.DepartmentalCost;
+                input.DepartmentalBudget = standardCost.DepartmentalCost;
                 input.CostPerLane = input.ConstructionCostPerKm / input.TrafficLane;
-                input.CapitalInvestment = ((input.ConstructionCostPerKm * (decimal)input.LengthInMtr) / 1000);
+                input.CapitalInvestment = ((input.ConstructionCostPerKm * input.LengthInMtr) / 1000);
                 input.AnualMaintCostPerKmPerYear = cost2dot85 * input.CapitalInvestment;
                 input.AnualMaintCostFirst10To40Yr = cost14dot15 * input.CapitalInvestment;
                 input.AnualMaintCostPost40Yrs = cost20 * input.CapitalInvestment;
@@ -464,8 +464,8 @@ namespace BridgeManagement.DAL
                         Name = Convert.ToString(u),
                         C1 = u == 6 ? 0 : _5YrScount,
                         C2 = _10YrScount,
-                        C3 = u == 6 ? 0 : (_5YrScount < 40) ? ((input.PeriodicMaintCostPerKmPer7YearTo40Yrs * (decimal)input.LengthInMtr / 1000) + input.InspectionAndRepairCost) : ((input.PeriodicMaintCostPerKmPerAfter40Yrs * (decimal)input.LengthInMtr / 1000) + input.InspectionAndRepairCost),
-                        C4 = (_10YrScount < 40) ? (input.PeriodicMaintCostPerKmPer7YearTo40Yrs * (decimal)input.LengthInMtr / 1000 + input.InspectionAndRepairCost) : (input.PeriodicMaintCostPerKmPerAfter40Yrs * (decimal)input.LengthInMtr / 1000 + input.InspectionAndRepairCost),
+                        C3 = u == 6 ? 0 : (_5YrScount < 40) ? ((input.PeriodicMaintCostPerKmPer7YearTo40Yrs * input.LengthInMtr / 1000) + input.InspectionAndRepairCost) : ((input.PeriodicMaintCostPerKmPerAfter40Yrs * input.LengthInMtr / 1000) + input.InspectionAndRepairCost),
+                        C4 = (_10YrScount < 40) ? (input.PeriodicMaintCostPerKmPer7YearTo40Yrs * input.LengthInMtr / 1000 + input.InspectionAndRepairCost) : (input.PeriodicMaintCostPerKmPerAfter40Yrs * input.LengthInMtr / 1000 + input.InspectionAndRepairCost),
                     });
                     _5YrScount += MaxAge_5Yr_S;
                     _10YrScount += MaxAge_10Yr_S;
@@ -554,9 +554,9 @@ namespace BridgeManagement.DAL
 
 
 
-                decimal var_x = (decimal)((intermidiateCalcDataSet.TotalBSRN + intermidiateCalcDataSet.TotalBFRN + intermidiateCalcDataSet.TotalSERN) / 20) + intermidiateCalcDataSet.RoadType + intermidiateCalcDataSet.LoadingImpact + (decimal)(intermidiateCalcDataSet.Wsum / 100);
+                decimal var_x = (intermidiateCalcDataSet.TotalBSRN + intermidiateCalcDataSet.TotalBFRN + intermidiateCalcDataSet.TotalSERN) / 20 + intermidiateCalcDataSet.RoadType + intermidiateCalcDataSet.LoadingImpact + intermidiateCalcDataSet.Wsum / 100;
                 decimal var_y = (intermidiateCalcDataSet.IRRRatio + intermidiateCalcDataSet.BenefitRatio + intermidiateCalcDataSet.TanBenefitToTanCostRatio);
-                decimal var_z = (intermidiateCalcDataSet.IntanBenefitToIntanCostRatio + (decimal)(intermidiateCalcDataSet.TotalSERN / 4)) / 10;
+                decimal var_z = (intermidiateCalcDataSet.IntanBenefitToIntanCostRatio + intermidiateCalcDataSet.TotalSERN / 4) / 10;
 
                 decimal EIndexOriginal = var_x.Round(2);
                 decimal FIndexOriginal = var_y.Round(2);
@@ -613,7 +613,7 @@ namespace BridgeManagement.DAL
                     ,
                     CauseOfDistress = input.CauseOfDistress
                     ,
-                    DepartmentalBudget = (Decimal)(standardCost != null ? standardCost.DepartmentalCost : 0)
+                    DepartmentalBudget = standardCost != null ? standardCost.DepartmentalCost : 0
                     ,
                     BridgeDecision = DecisionMakingAlogorithm.GetDecision(input),
                     RiskAnalysis = riskAnalysis
@@ -640,11 +640,11 @@ namespace BridgeManagement.DAL
             if (year < (startYear + 40)) //1-39 Year
                 CC = 0;
             else if (year == (startYear + 40)) //40th Year
-                CC = inputs.CostPerLane * (decimal)inputs.LengthInMtr / 1000;
+                CC = inputs.CostPerLane * inputs.LengthInMtr / 1000;
             else if (year > (startYear + 40)) //Rest Years//60th Year
             {
                 if (year < (startYear + 60))
-                    CC = inputs.CostPerLane * (decimal)inputs.LengthInMtr / 1000 * 0.04M;
+                    CC = inputs.CostPerLane * inputs.LengthInMtr / 1000 * 0.04M;
                 else
                     CC = 0;
             }
@@ -744,7 +744,7 @@ namespace BridgeManagement.DAL
             for (Int32 u = 0; u < 4; u++)
             {
                 Int32 Rating = Math.Abs(originalPerformanceLevels[u].Month12) - originalPerformanceLevels[u].Initial;
-                decimal OldRating = 1M / (decimal)originalPerformanceLevels[u].Period;
+                decimal OldRating = 1M / originalPerformanceLevels[u].Period;
                 decimal NewRating = (decimal)Math.Pow(0.5, (Double)OldRating);
 
                 newRatingChangeList.Add(new RatingChange
@@ -1022,9 +1022,9 @@ namespace BridgeManagement.DAL
 
                         if (i == 0)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[1].SecondVal + (Decimal)(M - 1) * performanceMatrixWithZero[1].ThirdVal)).Round(2);
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[2].ThirdVal + (Decimal)(P - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[1].SecondVal + (M - 1) * performanceMatrixWithZero[1].ThirdVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[2].ThirdVal + (P - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1032,9 +1032,9 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 1)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[2].ThirdVal + (Decimal)(M - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[3].FourthVal + (Decimal)(P - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[2].ThirdVal + (Decimal)(C - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[2].ThirdVal + (M - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[3].FourthVal + (P - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[2].ThirdVal + (C - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1042,9 +1042,9 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 2)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[3].FourthVal + (Decimal)(M - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[1].SecondVal + (Decimal)(P - 1) * performanceMatrixWithZero[1].ThirdVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[3].FourthVal + (M - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[1].SecondVal + (P - 1) * performanceMatrixWithZero[1].ThirdVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1052,8 +1052,8 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 3)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[2].ThirdVal + (Decimal)(M - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[2].ThirdVal + (M - 1) * performanceMatrixWithZero[2].FourthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 0;
@@ -1061,7 +1061,7 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 4)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[1].SecondVal + (Decimal)(M - 1) * performanceMatrixWithZero[1].ThirdVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[1].SecondVal + (M - 1) * performanceMatrixWithZero[1].ThirdVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                         }
@@ -1188,9 +1188,9 @@ namespace BridgeManagement.DAL
 
                         if (i == 0)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[1].SecondVal + (Decimal)(M - 1) * performanceMatrixWithZero[1].ThirdVal + (Decimal)(M - 2) * performanceMatrixWithZero[1].FourthVal)).Round(2);
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[2].ThirdVal + (Decimal)(P - 1) * performanceMatrixWithZero[2].FourthVal + (Decimal)(P - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[1].SecondVal + (M - 1) * performanceMatrixWithZero[1].ThirdVal + (M - 2) * performanceMatrixWithZero[1].FourthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[2].ThirdVal + (P - 1) * performanceMatrixWithZero[2].FourthVal + (P - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1198,9 +1198,9 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 1)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[2].ThirdVal + (Decimal)(M - 1) * performanceMatrixWithZero[2].FourthVal + (Decimal)(M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[3].FourthVal + (Decimal)(P - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[2].ThirdVal + (Decimal)(C - 1) * performanceMatrixWithZero[2].FourthVal + (Decimal)(C - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[2].ThirdVal + (M - 1) * performanceMatrixWithZero[2].FourthVal + (M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[3].FourthVal + (P - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[2].ThirdVal + (C - 1) * performanceMatrixWithZero[2].FourthVal + (C - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1208,9 +1208,9 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 2)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[3].FourthVal + (Decimal)(M - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[1].SecondVal + (Decimal)(P - 1) * performanceMatrixWithZero[1].ThirdVal + (Decimal)(P - 2) * performanceMatrixWithZero[1].FourthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[3].FourthVal + (M - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[1].SecondVal + (P - 1) * performanceMatrixWithZero[1].ThirdVal + (P - 2) * performanceMatrixWithZero[1].FourthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1218,8 +1218,8 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 3)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[2].ThirdVal + (Decimal)(M - 1) * performanceMatrixWithZero[2].FourthVal + (Decimal)(M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[2].ThirdVal + (M - 1) * performanceMatrixWithZero[2].FourthVal + (M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 0;
@@ -1227,7 +1227,7 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 4)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[1].SecondVal + (Decimal)(M - 1) * performanceMatrixWithZero[1].ThirdVal + (Decimal)(M - 2) * performanceMatrixWithZero[1].FourthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[1].SecondVal + (M - 1) * performanceMatrixWithZero[1].ThirdVal + (M - 2) * performanceMatrixWithZero[1].FourthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                         }
@@ -1362,17 +1362,17 @@ namespace BridgeManagement.DAL
 
                         if (i == 0)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[1].SecondVal
-                                + (Decimal)(M - 1) * performanceMatrixWithZero[1].ThirdVal
-                                + (Decimal)(M - 2) * performanceMatrixWithZero[1].FourthVal
-                                + (Decimal)(M - 3) * performanceMatrixWithZero[1].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[1].SecondVal
+                                + (M - 1) * performanceMatrixWithZero[1].ThirdVal
+                                + (M - 2) * performanceMatrixWithZero[1].FourthVal
+                                + (M - 3) * performanceMatrixWithZero[1].FifthVal)).Round(2);
 
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[2].ThirdVal
-                                + (Decimal)(P - 1) * performanceMatrixWithZero[2].FourthVal
-                                + (Decimal)(P - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[2].ThirdVal
+                                + (P - 1) * performanceMatrixWithZero[2].FourthVal
+                                + (P - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
 
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal
-                                + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal
+                                + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1380,16 +1380,16 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 1)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[2].ThirdVal
-                                + (Decimal)(M - 1) * performanceMatrixWithZero[2].FourthVal
-                                + (Decimal)(M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[2].ThirdVal
+                                + (M - 1) * performanceMatrixWithZero[2].FourthVal
+                                + (M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
 
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[3].FourthVal
-                                + (Decimal)(P - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[3].FourthVal
+                                + (P - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[2].ThirdVal
-                                + (Decimal)(C - 1) * performanceMatrixWithZero[2].FourthVal
-                                + (Decimal)(C - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[2].ThirdVal
+                                + (C - 1) * performanceMatrixWithZero[2].FourthVal
+                                + (C - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1397,16 +1397,16 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 2)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[3].FourthVal
-                                + (Decimal)(M - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[3].FourthVal
+                                + (M - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
-                            Rating_P = Math.Abs(((Decimal)P * performanceMatrixWithZero[1].SecondVal
-                                + (Decimal)(P - 1) * performanceMatrixWithZero[1].ThirdVal
-                                + (Decimal)(P - 2) * performanceMatrixWithZero[1].FourthVal
-                                + (Decimal)(P - 3) * performanceMatrixWithZero[1].FifthVal)).Round(2);
+                            Rating_P = Math.Abs((P * performanceMatrixWithZero[1].SecondVal
+                                + (P - 1) * performanceMatrixWithZero[1].ThirdVal
+                                + (P - 2) * performanceMatrixWithZero[1].FourthVal
+                                + (P - 3) * performanceMatrixWithZero[1].FifthVal)).Round(2);
 
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal
-                                + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal
+                                + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 5 - Rating_P;
@@ -1414,11 +1414,11 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 3)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[2].ThirdVal
-                                + (Decimal)(M - 1) * performanceMatrixWithZero[2].FourthVal
-                                + (Decimal)(M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
-                            Rating_C = Math.Abs(((Decimal)C * performanceMatrixWithZero[3].FourthVal
-                                + (Decimal)(C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[2].ThirdVal
+                                + (M - 1) * performanceMatrixWithZero[2].FourthVal
+                                + (M - 2) * performanceMatrixWithZero[2].FifthVal)).Round(2);
+                            Rating_C = Math.Abs((C * performanceMatrixWithZero[3].FourthVal
+                                + (C - 1) * performanceMatrixWithZero[3].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                             DetRatingMat_P = 0;
@@ -1426,10 +1426,10 @@ namespace BridgeManagement.DAL
                         }
                         else if (i == 4)
                         {
-                            Rating_M = Math.Abs(((Decimal)M * performanceMatrixWithZero[1].SecondVal
-                                + (Decimal)(M - 1) * performanceMatrixWithZero[1].ThirdVal
-                                + (Decimal)(M - 2) * performanceMatrixWithZero[1].FourthVal
-                                + (Decimal)(M - 3) * performanceMatrixWithZero[1].FifthVal)).Round(2);
+                            Rating_M = Math.Abs((M * performanceMatrixWithZero[1].SecondVal
+                                + (M - 1) * performanceMatrixWithZero[1].ThirdVal
+                                + (M - 2) * performanceMatrixWithZero[1].FourthVal
+                                + (M - 3) * performanceMatrixWithZero[1].FifthVal)).Round(2);
 
                             DetRatingMat_M = 5 - Rating_M;
                         }

@@ -70,7 +70,7 @@ namespace BridgeManagement
                         BSL = output.DeteriorationTime50Years,
                         ABSL = output.AbsoluteBalanceServiceLife50years,
                         CostOfRepairs = inspection.EstimateForRehabilitation,
-                        WSum = (decimal)output.WSum,
+                        WSum = output.WSum,
                         EngineeringImpactIndex = output.EngineeringImpactIndex * output.EngineeringImpactIndexMultiplier,
                         FinnacialImpactIndex = output.FinnacialImpactIndex * output.FinnacialImpactIndexMultiplier,
                         SustainabilityIndex = output.SustainabilityIndex * output.SustainabilityIndexMultiplier,
