@@ -57,11 +57,11 @@ namespace BridgeManagement
 
             foreach (var bridge in bridgesData)
             {
-                var DiagnosticOutput = CommonClass.GetLatestInspection(bridge);
-                if (DiagnosticOutput != null)
+                var latestInspection = CommonClass.GetLatestInspection(bridge);
+                if (latestInspection != null)
                 {
-                    var output = DiagnosticOutput.Output;
-                    var condtionAssesmentInspectionDaysDifference = (DateTime.Now.Date - DiagnosticOutput.InspectionDate.Date).TotalDays;
+                    var output = latestInspection.Output;
+                    var condtionAssesmentInspectionDaysDifference = (DateTime.Now.Date - latestInspection.InspectionDate.Date).TotalDays;
                     outputs.Add(new Output
                     {
                         BridgeId = output.BridgeId,

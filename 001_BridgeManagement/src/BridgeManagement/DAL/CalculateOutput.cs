@@ -102,11 +102,11 @@ namespace BridgeManagement.DAL
                   inspection.Chloride == 5 || inspection.Sulphates == 5 || inspection.Carbonation == 5 || inspection.AlkaliAggregate == 5)
                     result.CautionMessage = "-Bridge is in extreme danger and should be closed for traffic";
 
-                BridgeDecision obj = result.BridgeDecision;
+                BridgeDecision bridgeDecision = result.BridgeDecision;
                 List<CauseRating> causeRatings = DecisionMakingAlogorithm.GetTopCauseRatings(input);
-                obj.MainDetorCause1 = causeRatings[0].CauseId;
-                obj.MainDetorCause2 = causeRatings[1].CauseId;
-                obj.MainDetorCause3 = causeRatings[2].CauseId;
+                bridgeDecision.MainDetorCause1 = causeRatings[0].CauseId;
+                bridgeDecision.MainDetorCause2 = causeRatings[1].CauseId;
+                bridgeDecision.MainDetorCause3 = causeRatings[2].CauseId;
 
                 inspection.Output = result;
                 CommonClass.AddBridgeJson(bridge, newInspection);
@@ -554,13 +554,13 @@ namespace BridgeManagement.DAL
 
 
 
-                decimal var_x = (intermidiateCalcDataSet.TotalBSRN + intermidiateCalcDataSet.TotalBFRN + intermidiateCalcDataSet.TotalSERN) / 20 + intermidiateCalcDataSet.RoadType + intermidiateCalcDataSet.LoadingImpact + intermidiateCalcDataSet.Wsum / 100;
-                decimal var_y = (intermidiateCalcDataSet.IRRRatio + intermidiateCalcDataSet.BenefitRatio + intermidiateCalcDataSet.TanBenefitToTanCostRatio);
-                decimal var_z = (intermidiateCalcDataSet.IntanBenefitToIntanCostRatio + intermidiateCalcDataSet.TotalSERN / 4) / 10;
+                decimal engineeringIndex = (intermidiateCalcDataSet.TotalBSRN + intermidiateCalcDataSet.TotalBFRN + intermidiateCalcDataSet.TotalSERN) / 20 + intermidiateCalcDataSet.RoadType + intermidiateCalcDataSet.LoadingImpact + intermidiateCalcDataSet.Wsum / 100;
+                decimal financialIndex = (intermidiateCalcDataSet.IRRRatio + intermidiateCalcDataSet.BenefitRatio + intermidiateCalcDataSet.TanBenefitToTanCostRatio);
+                decimal sustainabilityIndex = (intermidiateCalcDataSet.IntanBenefitToIntanCostRatio + intermidiateCalcDataSet.TotalSERN / 4) / 10;
 
-                decimal EIndexOriginal = var_x.Round(2);
-                decimal FIndexOriginal = var_y.Round(2);
-                decimal SIndexOriginal = var_z.Round(2);
+                decimal EIndexOriginal = engineeringIndex.Round(2);
+                decimal FIndexOriginal = financialIndex.Round(2);
+                decimal SIndexOriginal = sustainabilityIndex.Round(2);
                 decimal riskIndex = default(decimal);
                 if (riskAnalysis != null)
                     riskIndex = RiskIndexCalculator.GetRiskIndex(input, riskAnalysis);

@@ -21,7 +21,7 @@ namespace BridgeManagement
     /// </summary>
     public partial class PostSHMRanking : Page
     {
-        List<Bridge> outputsList;
+        List<Bridge> bridgesList;
         Logger<PostSHMRanking> logger;
 
         public PostSHMRanking()
@@ -42,14 +42,14 @@ namespace BridgeManagement
         public void GetRankingData(int year = 0)
         {
             List<Bridge> bridges = CommonClass.GetBridges();
-            outputsList = new List<Bridge>();
+            bridgesList = new List<Bridge>();
             if (bridges == null)
                 return;
             
 
-            outputsList.AddRange(bridges);
+            bridgesList.AddRange(bridges);
 
-            List<BridgeInspection> inspections = outputsList.SelectMany(x => x.BridgeInspection).Where(x => x.InspectionDate.Year.Equals(year)).ToList();
+            List<BridgeInspection> inspections = bridgesList.SelectMany(x => x.BridgeInspection).Where(x => x.InspectionDate.Year.Equals(year)).ToList();
 
             var postSHMlist = new List<PostSHMRankingModel>();
             foreach (var inspection in inspections)

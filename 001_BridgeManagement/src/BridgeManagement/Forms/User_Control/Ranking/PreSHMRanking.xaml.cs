@@ -21,7 +21,7 @@ namespace BridgeManagement
     /// </summary>
     public partial class PreSHMRanking : Page
     {
-        List<Bridge> outputsList;
+        List<Bridge> bridgesList;
         Logger<PreSHMRanking> logger;
 
         public PreSHMRanking()
@@ -49,13 +49,13 @@ namespace BridgeManagement
         public void GetRankingData(int year = 0)
         {
             List<Bridge> bridges = CommonClass.GetBridges();
-            outputsList = new List<Bridge>();
+            bridgesList = new List<Bridge>();
             if (bridges == null)
                 return;
 
-            outputsList.AddRange(bridges);
+            bridgesList.AddRange(bridges);
 
-            List<BridgeInspection> inspections = outputsList.SelectMany(x => x.BridgeInspection).Where(x => x.InspectionDate.Year.Equals(year)).ToList();
+            List<BridgeInspection> inspections = bridgesList.SelectMany(x => x.BridgeInspection).Where(x => x.InspectionDate.Year.Equals(year)).ToList();
 
             var preSHMlist = new List<PreSHMRankingModel>();
             foreach (var inspection in inspections)
