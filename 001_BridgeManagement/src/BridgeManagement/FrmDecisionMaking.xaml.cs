@@ -445,9 +445,7 @@ namespace BridgeManagement
                         {
                             for (int j = 0; j < dt.Columns.Count; j++)
                             {
-                                cell3 = new PdfPCell(new Phrase(new Chunk(dt.Rows[i][j].ToString(), fontData)))
-                                {
-                                };
+                                cell3 = new PdfPCell(new Phrase(new Chunk(dt.Rows[i][j].ToString(), fontData)));
                                 table3.AddCell(cell3);
                             }
                         }

@@ -227,8 +227,8 @@ namespace BridgeManagement
                         PdfPCell cell1 = new PdfPCell(LogoImage);
                         cell1.BorderWidth = 0;
                         pdfPTable1.AddCell(cell1);
-                        pdfPTable1.AddCell(iTextSharpPdf.getCell("GLOBAL ANALYTICS FOR BRIDGE MANAGEMENT TOOL", 1));
-                        pdfPTable1.AddCell(iTextSharpPdf.getCell(LANNEZOConfig.LoggedInUser, 2));
+                        pdfPTable1.AddCell(iTextSharpPdf.getCell("GLOBAL ANALYTICS FOR BRIDGE MANAGEMENT TOOL", Element.ALIGN_CENTER));
+                        pdfPTable1.AddCell(iTextSharpPdf.getCell(LANNEZOConfig.LoggedInUser, Element.ALIGN_RIGHT));
 
                         pdfDoc.Add(pdfPTable1);
 

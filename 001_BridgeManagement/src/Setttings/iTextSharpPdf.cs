@@ -77,23 +77,22 @@ namespace BridgeManagement
             iTextSharp.text.Font font8Bold = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, iTextSharp.text.Font.BOLD);
             iTextSharp.text.Font font8r = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 8, iTextSharp.text.Font.NORMAL);
 
-            System.Data.DataTable tbl;
-            tbl = DataGridtoDataTable(dataGrid);
+            System.Data.DataTable tbl = DataGridtoDataTable(dataGrid);
 
             PdfPTable PdfTable = new PdfPTable(dataGrid.Columns.Count);
 
             //Add Header of the pdf table
-            for (int j = 0;!(j> (tbl.Columns.Count - 1)); j++)
+            for (int j = 0; j < tbl.Columns.Count; j++)
             {
-                PdfTable.AddCell(new Phrase(tbl.Columns[j].ColumnName.ToString(), font8Bold));
+                PdfTable.AddCell(new Phrase(tbl.Columns[j].ColumnName, font8Bold));
 
             }
             //How many header need to repeat
             PdfTable.HeaderRows = 1;
             //Add cells to the pdf table
-            for (int i = 0; !(i > (tbl.Rows.Count - 1)); i++)
+            for (int i = 0; i < tbl.Rows.Count; i++)
             {
-                for (int k = 0; !(k > (tbl.Columns.Count - 1)); k++)
+                for (int k = 0; k < tbl.Columns.Count; k++)
                 {
                     PdfPCell pdfCell = new PdfPCell(new Phrase(new Chunk(tbl.Rows[i][k].ToString(), font8r)));
                     PdfTable.AddCell(pdfCell);

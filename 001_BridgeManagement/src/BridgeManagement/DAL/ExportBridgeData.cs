@@ -231,7 +231,7 @@ namespace BridgeManagement.DAL
                                 BInsp.CreatedDate = Convert.ToDateTime(row["CreatedDate"]);
                             }
 
-                            if (!CalculateOutput.CreateBridgeWithOutput(b, BInsp, null, (brCounter == 0 ? false : true)))
+                            if (!CalculateOutput.CreateBridgeWithOutput(b, BInsp, null, brCounter != 0))
                                 throw new Exception("Output could not be calculated for bridge " + b.BridgeName);
 
                             brCounter++;

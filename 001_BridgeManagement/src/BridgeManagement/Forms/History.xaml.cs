@@ -63,8 +63,8 @@ namespace BridgeManagement
                 List<object> maxSpanLength = new List<object>();
                 maxSpanLength.Add("Span Length");
 
-                List<object> classIfytion = new List<object>();
-                classIfytion.Add("CLASSIFICATION");
+                List<object> classification = new List<object>();
+                classification.Add("CLASSIFICATION");
 
                 List<object> trafficLane = new List<object>();
                 trafficLane.Add("Traffic Lane");
@@ -120,8 +120,8 @@ namespace BridgeManagement
                 List<object> alternateRoute = new List<object>();
                 alternateRoute.Add("Alternate Route");
 
-                List<object> Envirnoimpact = new List<object>();
-                Envirnoimpact.Add("Enviorno Impact");
+                List<object> environmentalImpact = new List<object>();
+                environmentalImpact.Add("Enviorno Impact");
 
                 List<object> causeMatrix = new List<object>();
                 causeMatrix.Add("CAUSE MATRIX");
@@ -184,7 +184,7 @@ namespace BridgeManagement
                 int year = 1;
                 foreach (var iteration in bridge.BridgeInspection)
                 {
-                    dataTable.Columns.Add(new System.Data.DataColumn(year.ToString() + Convert.ToString(CalculateYearString(year)) + " Year"));
+                    dataTable.Columns.Add(new System.Data.DataColumn(year.ToString() + CalculateYearString(year) + " Year"));
                     year++;
                     yearOfInput.Add(iteration.InspectionDate.Year);
                     deptBudget.Add(iteration.Output.DepartmentalBudget);
@@ -193,7 +193,7 @@ namespace BridgeManagement
                     overallLength.Add(bridge.OverallLength);
                     noOfSpans.Add(bridge.NoOfSpans);
                     maxSpanLength.Add(bridge.MaxSpanLength);
-                    classIfytion.Add("");
+                    classification.Add("");
                     trafficLane.Add(bridge.TrafficLane);
                     typeOfroad.Add(bridge.TypeOfRoad);
                     bridgeAge.Add(iteration.BridgeAge);
@@ -212,7 +212,7 @@ namespace BridgeManagement
                     socialImportance.Add(iteration.SocialImp);
                     economicGrowth.Add(iteration.EconimcGrowth);
                     alternateRoute.Add(iteration.AlternateRoute);
-                    Envirnoimpact.Add(iteration.EnvImpact);
+                    environmentalImpact.Add(iteration.EnvImpact);
                     causeMatrix.Add("");
                     impact.Add(iteration.Impact);
                     abrasion.Add(iteration.Abrasion);
@@ -241,7 +241,7 @@ namespace BridgeManagement
                 dataTable.Rows.Add(overallLength.ToArray());
                 dataTable.Rows.Add(noOfSpans.ToArray());
                 dataTable.Rows.Add(maxSpanLength.ToArray());
-                dataTable.Rows.Add(classIfytion.ToArray());
+                dataTable.Rows.Add(classification.ToArray());
                 dataTable.Rows.Add(trafficLane.ToArray());
                 dataTable.Rows.Add(typeOfroad.ToArray());
                 dataTable.Rows.Add(bridgeAge.ToArray());
@@ -260,7 +260,7 @@ namespace BridgeManagement
                 dataTable.Rows.Add(socialImportance.ToArray());
                 dataTable.Rows.Add(economicGrowth.ToArray());
                 dataTable.Rows.Add(alternateRoute.ToArray());
-                dataTable.Rows.Add(Envirnoimpact.ToArray());
+                dataTable.Rows.Add(environmentalImpact.ToArray());
                 dataTable.Rows.Add(causeMatrix.ToArray());
                 dataTable.Rows.Add(impact.ToArray());
                 dataTable.Rows.Add(abrasion.ToArray());
@@ -301,8 +301,8 @@ namespace BridgeManagement
                 List<object> EstimateForRehabilitation = new List<object>();
                 EstimateForRehabilitation.Add("ESTIMATE FOR REHABILITATION FOR EACH BRIDGE");
 
-                List<object> rnP = new List<object>();
-                rnP.Add("RANKING AND PRIORITY");
+                List<object> rankingAndPriority = new List<object>();
+                rankingAndPriority.Add("RANKING AND PRIORITY");
 
                 List<object> bridgeLifeIn50Years = new List<object>();
                 bridgeLifeIn50Years.Add("50 Years Design Life");
@@ -365,13 +365,13 @@ namespace BridgeManagement
                 int year = 1;
                 foreach (var iteration in bridge.BridgeInspection)
                 {
-                    dataTableOutPut.Columns.Add(new System.Data.DataColumn(year.ToString() + Convert.ToString(CalculateYearString(year)) + " Year"));
+                    dataTableOutPut.Columns.Add(new System.Data.DataColumn(year.ToString() + CalculateYearString(year) + " Year"));
                     yearOfInput.Add(iteration.InspectionDate.Year);
                     var output = iteration.Output;
                     this.lblCautionMessage.Content = output.CautionMessage;
                     deptBudget.Add(output.DepartmentalBudget);
                     EstimateForRehabilitation.Add(Convert.ToString(iteration.EstimateForRehabilitation));
-                    rnP.Add("");
+                    rankingAndPriority.Add("");
                     bridgeLifeIn50Years.Add("");
                     deteriorationTime50Years.Add(output.DeteriorationTime50Years);
                     medianserviceLife.Add(output.MedianServiceLife50Years);
@@ -405,7 +405,7 @@ namespace BridgeManagement
                 dataTableOutPut.Rows.Add(yearOfInput.ToArray());
                 dataTableOutPut.Rows.Add(deptBudget.ToArray());
                 dataTableOutPut.Rows.Add(EstimateForRehabilitation.ToArray());
-                dataTableOutPut.Rows.Add(rnP.ToArray());
+                dataTableOutPut.Rows.Add(rankingAndPriority.ToArray());
                 dataTableOutPut.Rows.Add(bridgeLifeIn50Years.ToArray());
                 dataTableOutPut.Rows.Add(deteriorationTime50Years.ToArray());
                 dataTableOutPut.Rows.Add(medianserviceLife.ToArray());
@@ -447,7 +447,6 @@ namespace BridgeManagement
 
         public string CalculateYearString(int year)
         {
-            string yearString = string.Empty;
             switch (year)
             {
                 case 1:
@@ -545,13 +544,13 @@ namespace BridgeManagement
         {
             try
             {
-                var filePath = new System.Windows.Forms.SaveFileDialog();
-                filePath.Filter = "PDF (*.pdf)|*.pdf";
-                filePath.FileName = string.Format("{0}_{1}.pdf", bridgeData.BridgeName, DateTime.Now.ToString("ddMMyyyy_HHmmss"));
+                var saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+                saveFileDialog.Filter = "PDF (*.pdf)|*.pdf";
+                saveFileDialog.FileName = string.Format("{0}_{1}.pdf", bridgeData.BridgeName, DateTime.Now.ToString("ddMMyyyy_HHmmss"));
 
-                if (filePath.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    using (FileStream fs = new FileStream(filePath.FileName, FileMode.Create))
+                    using (FileStream fs = new FileStream(saveFileDialog.FileName, FileMode.Create))
                     {
                         Document document = new Document(PageSize.A3, 10, 10, 70, 35);
                         PdfWriter writer = PdfWriter.GetInstance(document, fs);
@@ -559,7 +558,7 @@ namespace BridgeManagement
                         document.Open();
                         string imagepath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images\\logo.png");
                         iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(imagepath);
-                        image.Alignment = 0;
+                        image.Alignment = iTextSharp.text.Image.ALIGN_LEFT;
                         image.ScaleAbsolute(120f, 90f);
                         image.BorderColor = new BaseColor(System.Drawing.Color.White);
                         image.BorderWidth = 0;

@@ -53,8 +53,7 @@ namespace BridgeManagement.Setttings
                 fs.Dispose();
             }
 
-            string sLogFormat = null;
-            sLogFormat = NewLine + "Date : " + DateTime.Now.ToString("dd/MMMM/yyyy hh:mm:ss tt") + NewLine +
+            string sLogFormat = NewLine + "Date : " + DateTime.Now.ToString("dd/MMMM/yyyy hh:mm:ss tt") + NewLine +
                 "Error Message : " + ErrMsg + NewLine +
                         "In Function : " + FnName + NewLine +
                            "In Form : " + form + NewLine + NewLine;
@@ -76,9 +75,7 @@ namespace BridgeManagement.Setttings
                     fs.Dispose();
                 }
 
-                string path = Encryption.Encrypt(string.Format("{0}{1}{2}", mobileNo, Encryption.separatorKey, password));
-
-                File.WriteAllText(passwordFilePath, path);
+                File.WriteAllText(passwordFilePath, Encryption.Encrypt(string.Format("{0}{1}{2}", mobileNo, Encryption.separatorKey, password)));
 
             }
             catch (Exception ex)
@@ -159,7 +156,6 @@ namespace BridgeManagement.Setttings
                 string json = "";
                 using (StreamReader sr = new StreamReader(jsonFilePath))
                 {
-                    var test = sr.ReadToEnd();
                     List<Bridge> bridgesList = new List<Bridge>();
                     bridgesList.Add(bridge);
                     json = JsonConvert.SerializeObject(bridgesList);
@@ -246,7 +242,7 @@ namespace BridgeManagement.Setttings
             return Encryption.Decrypt(standardCostJson);
         }
 
-        public static void AddStandardCostJson(StandardCost output)
+        public static void AddStandardCostJson(StandardCost standardCost)
         {
             try
             {
@@ -262,7 +258,7 @@ namespace BridgeManagement.Setttings
                     {
                         var data = sr.ReadToEnd();
                         List<StandardCost> costs = JsonConvert.DeserializeObject<List<StandardCost>>(Encryption.Decrypt(data)) ?? new List<StandardCost>();
-                        costs.Add(output);
+                        costs.Add(standardCost);
                         json = JsonConvert.SerializeObject(costs);
                     }
                     File.WriteAllText(standardCostJsonFilePath, Encryption.Encrypt(json));
@@ -275,9 +271,8 @@ namespace BridgeManagement.Setttings
                     string json = "";
                     using (StreamReader sr = new StreamReader(standardCostJsonFilePath))
                     {
-                        var data = sr.ReadToEnd();
                         List<StandardCost> costs = new List<StandardCost>();
-                        costs.Add(output);
+                        costs.Add(standardCost);
                         json = JsonConvert.SerializeObject(costs);
                     }
 
@@ -290,7 +285,7 @@ namespace BridgeManagement.Setttings
             }
         }
 
-        public static void UpdateStandardCostJson(StandardCost output)
+        public static void UpdateStandardCostJson(StandardCost standardCost)
         {
             if (File.Exists(standardCostJsonFilePath))
             {
@@ -299,28 +294,28 @@ namespace BridgeManagement.Setttings
                 {
                     var data = sr.ReadToEnd();
                     List<StandardCost> costs = JsonConvert.DeserializeObject<List<StandardCost>>(Encryption.Decrypt(data));
-                    var testLData = costs.Where(x => x.Id == output.Id).FirstOrDefault();
-                    var testRemoveData = costs.FirstOrDefault(x => x.Id == output.Id);
-                    costs.Remove(testRemoveData);
+                    var cost = costs.Where(x => x.Id == standardCost.Id).FirstOrDefault();
+                    var costToRemove = costs.FirstOrDefault(x => x.Id == standardCost.Id);
+                    costs.Remove(costToRemove);
 
-                    testLData.Id = output.Id;
-                    testLData.DepartmentalCost = output.DepartmentalCost;
-                    testLData.Year = output.Year;
-                    testLData.AvgSalary = output.AvgSalary;
-                    testLData.FuelCost = output.FuelCost;
-                    testLData.PassangerPerVehical = output.PassangerPerVehical;
-                    testLData.AvgSpeed = output.AvgSpeed;
-                    testLData.EmmisionPerLtr = output.EmmisionPerLtr;
-                    testLData.ConsumtionRate = output.ConsumtionRate;
+                    cost.Id = standardCost.Id;
+                    cost.DepartmentalCost = standardCost.DepartmentalCost;
+                    cost.Year = standardCost.Year;
+                    cost.AvgSalary = standardCost.AvgSalary;
+                    cost.FuelCost = standardCost.FuelCost;
+                    cost.PassangerPerVehical = standardCost.PassangerPerVehical;
+                    cost.AvgSpeed = standardCost.AvgSpeed;
+                    cost.EmmisionPerLtr = standardCost.EmmisionPerLtr;
+                    cost.ConsumtionRate = standardCost.ConsumtionRate;
 
-                    costs.Add(testLData);
+                    costs.Add(cost);
                     json = JsonConvert.SerializeObject(costs);
                 }
                 File.WriteAllText(standardCostJsonFilePath, Encryption.Encrypt(json));
             }
         }
 
-        public static void DeleteStandardCostJson(StandardCost output)
+        public static void DeleteStandardCostJson(StandardCost standardCost)
         {
             if (File.Exists(standardCostJsonFilePath))
             {
@@ -329,8 +324,8 @@ namespace BridgeManagement.Setttings
                 {
                     var data = sr.ReadToEnd();
                     List<StandardCost> costs = JsonConvert.DeserializeObject<List<StandardCost>>(Encryption.Decrypt(data));
-                    var testData = costs.Single(x => x.Id == output.Id);
-                    costs.Remove(testData);
+                    var cost = costs.Single(x => x.Id == standardCost.Id);
+                    costs.Remove(cost);
                     json = JsonConvert.SerializeObject(costs);
                 }
 
