@@ -29,8 +29,8 @@ namespace BridgeManagement.DAL
                     CalculateHazardsDetails(Flooding, input.InspectionDate);
                     var selectedFloodingRating = Flooding.HazardRating;
                     var _Floodings = CommonFunctions.GetFloodingRatings();
-                    HazardRating Flooding1 = _Floodings.FirstOrDefault(f => f.Rating == selectedFloodingRating);
-                    Flooding.RCbhc = Flooding1.Wc * Flooding1.Wh * Flooding1.CQbhc * Flooding.Lebh * Flooding.LdbhValue;
+                    HazardRating floodingHazard = _Floodings.FirstOrDefault(f => f.Rating == selectedFloodingRating);
+                    Flooding.RCbhc = floodingHazard.Wc * floodingHazard.Wh * floodingHazard.CQbhc * Flooding.Lebh * Flooding.LdbhValue;
                 }
                 if (riskAnalysis.CycloneChecked)
                 {
@@ -38,9 +38,9 @@ namespace BridgeManagement.DAL
                     var selectedCycloneRating = Cyclone.HazardRating;
 
                     var _Cyclones = CommonFunctions.GetCycloneRatings();
-                    HazardRating Cyclone1 = _Cyclones.FirstOrDefault(f => f.Rating == selectedCycloneRating);
+                    HazardRating cycloneHazard = _Cyclones.FirstOrDefault(f => f.Rating == selectedCycloneRating);
 
-                    Cyclone.RCbhc = Cyclone1.Wc * Cyclone1.Wh * Cyclone1.CQbhc * Cyclone.Lebh * Cyclone.LdbhValue;
+                    Cyclone.RCbhc = cycloneHazard.Wc * cycloneHazard.Wh * cycloneHazard.CQbhc * Cyclone.Lebh * Cyclone.LdbhValue;
                 }
                 if (riskAnalysis.LandslideChecked)
                 {
@@ -48,17 +48,17 @@ namespace BridgeManagement.DAL
                     var selectedLandslideRating = Landslide.HazardRating;
 
                     var _Landslides = CommonFunctions.GetLandslideRatings();
-                    HazardRating Landslide1 = _Landslides.FirstOrDefault(f => f.Rating == selectedLandslideRating);
+                    HazardRating landslideHazard = _Landslides.FirstOrDefault(f => f.Rating == selectedLandslideRating);
 
-                    Landslide.RCbhc = Landslide1.Wc * Landslide1.Wh * Landslide1.CQbhc * Landslide.Lebh * Landslide.LdbhValue;
+                    Landslide.RCbhc = landslideHazard.Wc * landslideHazard.Wh * landslideHazard.CQbhc * Landslide.Lebh * Landslide.LdbhValue;
                 }
                 if (riskAnalysis.EarthquakeChecked)
                 {
                     CalculateHazardsDetails(Earthquake, input.InspectionDate);
                     var selectedEarthquakeRating = Earthquake.HazardRating;
                     var _Earthquakes = CommonFunctions.GetEarthquakeRatings();
-                    HazardRating Earthquake1 = _Earthquakes.FirstOrDefault(f => f.Rating == selectedEarthquakeRating);
-                    Earthquake.RCbhc = Earthquake1.Wc * Earthquake1.Wh * Earthquake1.CQbhc * Earthquake.Lebh * Earthquake.LdbhValue;
+                    HazardRating earthquakeHazard = _Earthquakes.FirstOrDefault(f => f.Rating == selectedEarthquakeRating);
+                    Earthquake.RCbhc = earthquakeHazard.Wc * earthquakeHazard.Wh * earthquakeHazard.CQbhc * Earthquake.Lebh * Earthquake.LdbhValue;
                 }
 
                 //Total Social Cost=SC=Summation of RcBHC

@@ -274,12 +274,12 @@ namespace BridgeManagement
         private void rbq2_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[1].IsActive = questionList[1].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[1].IsActive = questionList[1].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq3_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[2].IsActive = questionList[2].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[2].IsActive = questionList[2].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq4_Checked(object sender, RoutedEventArgs e)
         {
@@ -298,12 +298,12 @@ namespace BridgeManagement
         private void rbq5_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[4].IsActive = questionList[4].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[4].IsActive = questionList[4].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq6_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[5].IsActive = questionList[5].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[5].IsActive = questionList[5].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq7_Checked(object sender, RoutedEventArgs e)
         {
@@ -322,7 +322,7 @@ namespace BridgeManagement
         private void rbq8_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[7].IsActive = questionList[7].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[7].IsActive = questionList[7].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq9_Checked(object sender, RoutedEventArgs e)
         {
@@ -342,22 +342,22 @@ namespace BridgeManagement
         private void rbq10_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[9].IsActive = questionList[9].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[9].IsActive = questionList[9].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq11_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[10].IsActive = questionList[10].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[10].IsActive = questionList[10].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq12_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[11].IsActive = questionList[11].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[11].IsActive = questionList[11].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
         private void rbq13_Checked(object sender, RoutedEventArgs e)
         {
             RadioButton selectedRB = (RadioButton)sender;
-            questionList[12].IsActive = questionList[12].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes") ? true : false;
+            questionList[12].IsActive = questionList[12].Yes = (selectedRB.IsChecked.Value && Convert.ToString(selectedRB.Content) == "Yes");
         }
 
         private bool ValidateBridgeIdentity()
@@ -485,7 +485,7 @@ namespace BridgeManagement
                 inspection.SubStructure = Convert.ToInt32(this.SubStructure.SelectedValue);
                 inspection.Foundation = Convert.ToInt32(this.Foundation.SelectedValue);
 
-                isCauseMatrixEnabled = (inspection.DeckRating >= 3 || inspection.SuperStructure >= 3 || inspection.SubStructure >= 3 || inspection.Foundation >= 3) ? true : false;
+                isCauseMatrixEnabled = (inspection.DeckRating >= 3 || inspection.SuperStructure >= 3 || inspection.SubStructure >= 3 || inspection.Foundation >= 3);
                 Impact.IsEnabled = Abrasion.IsEnabled = Erosion.IsEnabled = Overload.IsEnabled = Fatigue.IsEnabled = Temperature.IsEnabled
                     = Shrinkage.IsEnabled = Settlement.IsEnabled = Chloride.IsEnabled = Sulphates.IsEnabled = Carbonation.IsEnabled = AlkaliAggregate.IsEnabled = isCauseMatrixEnabled;
                 return true;
@@ -592,7 +592,7 @@ namespace BridgeManagement
             }
             else
             {
-                inspection.IncludeSHM = (ShmCheckBox.IsChecked.HasValue && ShmCheckBox.IsChecked.Value) ? true : false;
+                inspection.IncludeSHM = (ShmCheckBox.IsChecked.HasValue && ShmCheckBox.IsChecked.Value);
                 inspection.SHMChageRating = inspection.IncludeSHM ? Convert.ToInt32(ddlSHMChangeRating.SelectedValue) : 0;
                 return true;
             }
@@ -1341,12 +1341,12 @@ namespace BridgeManagement
 
         private void Evaluate_Click(object sender, RoutedEventArgs e)
         {
-            RiskAnalysis input = null;
+            RiskAnalysis riskAnalysis = null;
 
             if (ckhRiskAssesmentUse.IsChecked.Value)
             {
-                input = ValidateRiskHazardsDetails();
-                if (input == null)
+                riskAnalysis = ValidateRiskHazardsDetails();
+                if (riskAnalysis == null)
                     return;
             }
             bridge.BridgeInspection = new List<BridgeInspection>();
@@ -1385,7 +1385,7 @@ namespace BridgeManagement
             inspection.ConstructionCost = Convert.ToDecimal(this.ConstructionCost.Text);
             inspection.InvestmentYears = Convert.ToInt32(this.InvestmentYears.Text);
             inspection.ConversionRatio = Convert.ToDecimal(this.ConversionRatio.Text);
-            inspection.IncludeSHM = (ShmCheckBox.IsChecked.HasValue && ShmCheckBox.IsChecked.Value) ? true : false;
+            inspection.IncludeSHM = (ShmCheckBox.IsChecked.HasValue && ShmCheckBox.IsChecked.Value);
             inspection.SHMChageRating = inspection.IncludeSHM ? Convert.ToInt32(ddlSHMChangeRating.SelectedValue) : 0;
             bridge.TrafficLane = Convert.ToInt32(this.TrafficLane.Text);
             bridge.TypeOfRoad = Convert.ToInt32(this.TypeOfRoad.SelectedValue);
@@ -1403,7 +1403,7 @@ namespace BridgeManagement
             if (!string.IsNullOrEmpty(txtFile4.Text)) inspection.FileUploads.Add(GetImageFileName("4", txtFile4.Text));
             try
             {
-                bool result = CalculateOutput.CreateBridgeWithOutput(bridge, inspection, input, newInspection);
+                bool result = CalculateOutput.CreateBridgeWithOutput(bridge, inspection, riskAnalysis, newInspection);
                 if (result)
                 {
                     NavigationService navService = NavigationService.GetNavigationService(this);
