@@ -153,13 +153,9 @@ namespace BridgeManagement.Setttings
                 FileStream fs = File.Create(jsonFilePath);
                 fs.Close();
                 fs.Dispose();
-                string json = "";
-                using (StreamReader sr = new StreamReader(jsonFilePath))
-                {
-                    List<Bridge> bridgesList = new List<Bridge>();
-                    bridgesList.Add(bridge);
-                    json = JsonConvert.SerializeObject(bridgesList);
-                }
+                List<Bridge> bridgesList = new List<Bridge>();
+                bridgesList.Add(bridge);
+                string json = JsonConvert.SerializeObject(bridgesList);
 
                 File.WriteAllText(jsonFilePath, Encryption.Encrypt(json));
             }
@@ -268,13 +264,9 @@ namespace BridgeManagement.Setttings
                     FileStream fs = File.Create(standardCostJsonFilePath);
                     fs.Close();
                     fs.Dispose();
-                    string json = "";
-                    using (StreamReader sr = new StreamReader(standardCostJsonFilePath))
-                    {
-                        List<StandardCost> costs = new List<StandardCost>();
-                        costs.Add(standardCost);
-                        json = JsonConvert.SerializeObject(costs);
-                    }
+                    List<StandardCost> costs = new List<StandardCost>();
+                    costs.Add(standardCost);
+                    string json = JsonConvert.SerializeObject(costs);
 
                     File.WriteAllText(standardCostJsonFilePath, Encryption.Encrypt(json));
                 }
